@@ -1,0 +1,24 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class ExtrasControl : MonoBehaviour {
+
+    public NotificationView notificationView;
+	
+    /// <summary>
+    /// Loads by scene name, so the scene must be in the build list.
+    /// </summary>
+    public void PlayCredits() {
+        SceneManager.LoadScene("Credits");
+    }
+
+    public void ShowClearDataNotification() {
+        notificationView.ShowNotification();
+    }
+
+    public void ClearData() {
+        // The menu scene is reloaded after clearing so every screen reads the emptied save.
+        DataProvider.Instance.ClearSave();
+        SceneManager.LoadScene("Menu2D");
+    }
+}

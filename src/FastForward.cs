@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class FastForward : MonoBehaviour
+{
+
+    public GameObject odium;
+    public AudioSource audio;
+}

@@ -1,0 +1,5 @@
+public class NotificationPayload
+{
+    public string type;
+    public string url;
+}

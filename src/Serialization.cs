@@ -1,0 +1,57 @@
+using System;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+using UnityEngine;
+
+public class Serialization
+{
+    public static string PersistentLocationFile(string filename)
+    {
+        return string.Format("{0}/{1}", Application.persistentDataPath, filename);
+    }
+
+	public static T LoadData<T>(string file)
+	{
+		T resp = default(T);
+		FileStream streamring = null;
+
+		try {
+			BinaryFormatter formatter = new BinaryFormatter();
+			streamring = new FileStream(file, FileMode.Open);
+			resp = (T)formatter.Deserialize(streamring);
+			}
+		catch (Exception ex) 
+		{
+            Debug.LogException(ex);
+		}
+		finally
+		{
+			if (streamring != null)
+			{
+				streamring.Close();
+			}
+		}
+
+		return resp;
+	}
+
+	public static void SaveData<T>(string file, T dataObject)
+	{
+		FileStream streamring = null;
+		try {
+			streamring = new FileStream(file, FileMode.Create);
+			BinaryFormatter formatter = new BinaryFormatter();
+			formatter.Serialize(streamring, dataObject);
+			}
+		catch (Exception ex) {
+            Debug.LogException(ex);
+			}
+		finally
+		{
+			if (streamring != null)
+			{
+				streamring.Close();
+			}
+		}
+	}
+}

@@ -1,0 +1,33 @@
+using UnityEngine;
+
+/// <summary>
+/// Start screen that waits for the start button and then begins play.
+/// </summary>
+public class WaitingGameScreen : GameScreenBase {
+    public CanvasGroup canvasGroup;
+
+    public void StartEvent() {
+        // Only acts from the title state, so repeated presses after play starts do nothing.
+        if (Game.state == Game.State.Title) {
+            Hide();
+            OdiumBase.Instance.StartPlaying();
+        }
+    }
+
+    public override void Hide() {
+        base.Hide();
+        LeanTween.alphaCanvas(canvasGroup, 0f, 0.3f);
+    }
+
+    public override void Show() {
+        base.Show();
+        LTDescr hh = LeanTween.alphaCanvas(canvasGroup, 1f, 0.3f);
+    }
+
+    public void Update() {
+        // Button 4 on player 0 starts the game, ignored while time is scaled, as when paused.
+        if (Rewired.ReInput.players.GetPlayer(0).GetButtonDown(4) && Time.timeScale == 1f) {
+            StartEvent();
+        }
+    }
+}
