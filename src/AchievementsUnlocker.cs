@@ -14,11 +14,11 @@ public class AchievementsUnlocker : MonoBehaviour {
 
             if(saveData2.passes>0)
             {
-                StartCoroutine(UnifiedCloud.SetLeaderboardScore(saveData2.levelName, saveData2.highscore));
+                StartCoroutine(UnifiedCloud.SetLeaderboardScore(saveData2.levelName, (long)saveData2.highscore));
             }
             if (saveData.passes > 0)
             {
-                StartCoroutine(UnifiedCloud.SetLeaderboardScore(saveData.levelName, saveData.highscore));
+                StartCoroutine(UnifiedCloud.SetLeaderboardScore(saveData.levelName, (long)saveData.highscore));
             }
 
             if (saveData2.passes > 0)

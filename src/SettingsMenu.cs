@@ -3,8 +3,6 @@ using UnityEngine;
 using UnityEngine.Video;
 using UnityEngine.UI;
 
-[System.Serializable]
-public class SkinChangeEvent : UnityEngine.Events.UnityEvent<int> { }
 
 /// <summary>
 /// One skin tile showing the sprite and its locked, unlocked and new states.

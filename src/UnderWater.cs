@@ -56,7 +56,7 @@ public class UnderWater : MonoBehaviour
 	{
 		// The waterfall splash shows only on blue-background levels while a water external force
 		// acts on the player.
-		if (GameInitializator.Instance.levelData != null && GameInitializator.Instance.levelData.bgColor == LevelData.BackgroundColor.blue && OdiumBase.Instance.control.externalForces.Count(x => x.forceType == ExternalForceType.Water) > 0)
+		if (GameInitializator.Instance.levelData != null && GameInitializator.Instance.levelData.bgColor == PredefinedColor.Blue && OdiumBase.Instance.control.externalForces.Count(x => x.forceType == ExternalForceType.Water) > 0)
 		{
 			waterfallSplash.SetActive(true);
 		}

@@ -25,7 +25,7 @@ public class UnifiedCloud {
 		}
 	}
 	
-	public static void SetStat(string statName, float value, string achievement, int unlockAchievementVal)
+	public static void SetStat(string statName, float value, string achievement, int unlockAchievementVal = 0)
 	{
 		if (SteamProvider.Instance.Client != null)
 		{

@@ -7,8 +7,8 @@ public class WaitingGameScreen : GameScreenBase {
     public CanvasGroup canvasGroup;
 
     public void StartEvent() {
-        // Only acts from the title state, so repeated presses after play starts do nothing.
-        if (Game.state == Game.State.Title) {
+        // Only acts while waiting, so repeated presses after play starts do nothing.
+        if (Game.state == Game.State.Waiting) {
             Hide();
             OdiumBase.Instance.StartPlaying();
         }

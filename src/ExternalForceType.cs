@@ -1,0 +1,7 @@
+/// <summary>
+/// The kind of force pushing the player.
+/// </summary>
+public enum ExternalForceType
+{
+    Water
+}

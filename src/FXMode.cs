@@ -1,0 +1,6 @@
+/// <summary>
+/// The effects mode a scene asks for.
+/// </summary>
+public enum FXMode
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A view shown modally over the menus.
+/// </summary>
+public interface IModalView
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The score shown while playing.
+/// </summary>
+public class ScoreGameScreen : GameScreenBase
+{
+}

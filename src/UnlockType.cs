@@ -1,0 +1,8 @@
+/// <summary>
+/// What finishing a level unlocked.
+/// </summary>
+public enum UnlockType
+{
+    Skin,
+    Nightmare
+}
