@@ -33,6 +33,7 @@ public static class Level
 
         var score = Add<ScoreManager>("ScoreManager");
         Add<TrapActivator>("TrapActivator");
+        Screens(level);
 
         // Camera rig: follow, shake, effects
         var rig = Obj("CameraRig", Obj("CameraRoot").transform);
@@ -163,8 +164,6 @@ public static class Level
         portal.animator = portalGo.AddComponent<Animator>();
         portal.DestroyOnPick = false;
         end.portalPosition = portalGo.transform;
-
-        Screens(level);
     }
 
     static void Screens(LevelData level)

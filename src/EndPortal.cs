@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Reaching the end portal does nothing here, and it plays no pick sound.
+/// Reaching the end portal plays its pick sound and animation, and LevelEnd ends the level.
 /// </summary>
 public class EndPortal : Pickable
 {
@@ -11,5 +11,8 @@ public class EndPortal : Pickable
 
 	public override void PickedUp()
 	{
+		base.PickedUp();
+		animator.Play("Trigger");
+		FindObjectOfType<LevelEnd>().TumorHit();
 	}
 }

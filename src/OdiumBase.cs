@@ -416,6 +416,8 @@ public class OdiumBase: Resettable
 
     public void Quit()
      {
+         // Leaving from the pause screen, time is still stopped; the menu runs on scaled time.
+         Time.timeScale = 1;
          AsyncOperation levelLoadOperation = SceneManager.LoadSceneAsync(0);
          
      }
