@@ -96,6 +96,17 @@ public static class Menu
         start.mainCam = cam;
         start.cameraAnimator = cam.GetComponent<Animator>();
         Translated("Title", start.transform, "title");
+        var pagesGo = Obj("MenuPages", start.transform);
+        var pages = pagesGo.AddComponent<MenuScreens>();
+        pages.scrollSpeed = 5;
+        pages.menuScreens = new MenuScreen[2];
+        for (int i = 0; i < 2; i++)
+        {
+            pages.menuScreens[i] = Add<MenuScreen>("Page" + (i + 1), pagesGo.transform);
+            pages.menuScreens[i].arrows = new MaskableGraphic[] { Add<Image>("PageArrow" + (i + 1), pages.menuScreens[i].transform) };
+        }
+        Button("NextPage", start.transform, pages.NextScreen);
+        Button("PrevPage", start.transform, pages.PrevScreen);
 
         // Level select
         var levelSelect = Screen<LevelSelectScreen>("LevelSelectScreen", st);
@@ -192,7 +203,10 @@ public static class Menu
         Button("ExtrasButton", start.transform, () => screens.SetScreen(extras), "extras");
         var optionsBtn = Button("OptionsButton", start.transform, null, "options");
         optionsBtn.onClick.AddListener(optionsBtn.gameObject.AddComponent<SettingsBtn>().OnClick);
-        Button("ExitButton", start.transform, start.ExitApp, "exit");
+        var exitBtn = Button("ExitButton", start.transform, null, "exit");
+        exitBtn.onClick.AddListener(exitBtn.gameObject.AddComponent<ExitGame>().Clicked);
+        var mobileBack = Button("MobileBack", levelSelect.transform, () => screens.SetScreen(start));
+        mobileBack.gameObject.AddComponent<BackButton>();
         Back("LevelBack", levelSelect.transform, () => screens.SetScreen(start));
         Back("CustomizeBack", customize.transform, () => screens.SetScreen(start));
         Back("ExtrasBack", extras.transform, () => screens.SetScreen(start));

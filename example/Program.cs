@@ -48,7 +48,7 @@ public static class Program
     /// <summary>One command: input, a contact, time passing, or a look at the screen.</summary>
     public static void Run(string line)
     {
-        var words = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+        var words = line.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
         string arg = words.Length > 1 ? words[1] : "";
         var player = ReInput.players.GetPlayer(0);
         switch (words[0])
@@ -62,7 +62,9 @@ public static class Program
                 button.OnSubmit(null); Engine.Step(); break;
             case "select": EventSystem.current.SetSelectedGameObject(FindObject(arg) ?? throw new ArgumentException("no object " + arg)); Engine.Step(); break;
             case "move": EventSystem.current.Move(arg == "left" ? MoveDirection.Left : arg == "right" ? MoveDirection.Right : arg == "up" ? MoveDirection.Up : MoveDirection.Down); Engine.Step(); break;
-            case "slide": Find<Slider>(arg).value = float.Parse(words[2], CultureInfo.InvariantCulture); Engine.Step(); break;
+            case "slide":
+                int cut = arg.LastIndexOf(' ');
+                Find<Slider>(arg.Substring(0, cut)).value = float.Parse(arg.Substring(cut + 1), CultureInfo.InvariantCulture); Engine.Step(); break;
             case "enter": Contact(arg, "OnTriggerEnter2D"); break;
             case "exit": Contact(arg, "OnTriggerExit2D"); break;
             case "hit": Contact(arg, "OnCollisionEnter2D"); break;
@@ -115,9 +117,10 @@ public static class Program
         if (t.GetComponent<Button>() is Button b) parts.Add(b.IsInteractable() ? "[button]" : "[button, off]");
         if (t.GetComponent<Toggle>() is Toggle tg) parts.Add(tg.isOn ? "[x]" : "[ ]");
         if (t.GetComponent<Slider>() is Slider sl) parts.Add("[" + sl.value.ToString("0.00", CultureInfo.InvariantCulture) + "]");
+        if (t.childCount == 0 && t.GetComponents<Component>().Length == 1) parts.Add("*");
         bool screen = t.GetComponent<UIScreen>() != null || t.GetComponent<GameScreenBase>() != null || t.GetComponent<OptionsScreen>() != null || t.GetComponent<NotificationView>() != null;
         if (screen) parts.Insert(0, "<" + t.name + ">");
-        else if (parts.Count > 0) parts.Insert(0, t.name + ":");
+        else if (parts.Count > 0 || group != null) parts.Insert(0, t.name + ":");
         if (parts.Count > 0) sb.Append(new string(' ', depth * 2)).AppendLine(string.Join(" ", parts));
         for (int i = 0; i < t.childCount; i++) Draw(t.GetChild(i), parts.Count > 0 ? depth + 1 : depth, sb);
     }

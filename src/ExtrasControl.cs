@@ -13,6 +13,8 @@ public class ExtrasControl : MonoBehaviour {
     }
 
     public void ShowClearDataNotification() {
+        // The first answer confirms.
+        notificationView.callback = answer => { if (answer == notificationView.answers[0]) ClearData(); };
         notificationView.ShowNotification();
     }
 

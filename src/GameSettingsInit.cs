@@ -77,8 +77,8 @@ public class GameSettingsInit : MonoBehaviour {
 	void ApplySettings()
 	{
 		
-		// Uses settings.NativeResolution rather than nativeResolution.
-		Screen.SetResolution((int)(settings.NativeResolution.width * settings.Quality), (int)(settings.NativeResolution.height * settings.Quality), Screen.fullScreen);
+		// Scales the native size read at start, as SaveData does.
+		Screen.SetResolution((int)(nativeResolution.Value.width * settings.Quality), (int)(nativeResolution.Value.height * settings.Quality), Screen.fullScreen);
 	}
 	
 	public static void Save()

@@ -1,6 +1,5 @@
 using System.IO;
 using Newtonsoft.Json;
-using Newtonsoft.Json.Serialization;
 using UnityEngine;
 
 /// <summary>
@@ -12,19 +11,14 @@ public class PlayerDB : MonoBehaviour
 
     static string SavePath { get { return Serialization.PersistentLocationFile("save.json"); } }
 
-    /// <summary>
-    /// Only the save's fields are written; its totals are worked out again when read.
-    /// </summary>
-    static readonly JsonSerializerSettings fieldsOnly = new JsonSerializerSettings { ContractResolver = new DefaultContractResolver { IgnoreSerializableAttribute = false } };
-
     void Awake()
     {
-        saveGame = File.Exists(SavePath) ? JsonConvert.DeserializeObject<SaveGame>(File.ReadAllText(SavePath), fieldsOnly) : new SaveGame();
+        saveGame = File.Exists(SavePath) ? JsonConvert.DeserializeObject<SaveGame>(File.ReadAllText(SavePath)) : new SaveGame();
     }
 
     public void UpdateSave()
     {
-        File.WriteAllText(SavePath, JsonConvert.SerializeObject(saveGame, fieldsOnly));
+        File.WriteAllText(SavePath, JsonConvert.SerializeObject(saveGame));
     }
 
     public void ClearSave()
