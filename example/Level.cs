@@ -49,6 +49,7 @@ public static class Level
         player.layer = LayerMask.NameToLayer("Player");
         player.AddComponent<Rigidbody2D>();
         player.AddComponent<BoxCollider2D>();
+        player.AddComponent<TrailRenderer>();
         var animator = player.AddComponent<Animator>();
         var particles = player.AddComponent<ParticleSystem>();
         var partsGo = Obj("Parts", player.transform);
@@ -90,7 +91,7 @@ public static class Level
         for (int i = 0; i < level.numCoins; i++)
         {
             var coinGo = Obj("Coin" + (i + 1));
-            coinGo.transform.position = new Vector3(40 + i * 40, 0, 0);
+            coinGo.transform.position = new Vector3(40 + i * (Length - 80) / level.numCoins, 0, 0);
             coinGo.AddComponent<BoxCollider2D>().isTrigger = true;
             var coin = coinGo.AddComponent<Coin>();
             coin.idleObject = Obj("Idle", coinGo.transform);
@@ -127,23 +128,7 @@ public static class Level
         spikes.AddComponent<BoxCollider2D>();
         var traps = Obj("Traps");
         Obj("Triggers", traps.transform);
-        var crusherGo = Obj("Crusher", traps.transform);
-        crusherGo.transform.position = new Vector3(100, 0, 0);
-        var crusher = crusherGo.AddComponent<Trap>();
-        crusher.animator = crusherGo.AddComponent<Animator>();
-        crusher.timeActivated = 5;
-        var trigger = Obj("CrusherTrigger", crusherGo.transform);
-        trigger.AddComponent<BoxCollider2D>();
-        trigger.AddComponent<TrapTrigger>();
-        var inverse = Obj("InverseControl");
-        inverse.transform.position = new Vector3(150, 0, 0);
-        inverse.AddComponent<BoxCollider2D>().isTrigger = true;
-        inverse.AddComponent<InverseControlTrap>();
-        var fall = Obj("Waterfall");
-        fall.tag = "Water";
-        fall.transform.position = new Vector3(250, 0, 0);
-        fall.AddComponent<BoxCollider2D>().isTrigger = true;
-        fall.AddComponent<WaterfallInfluence>();
+        Mechanics(level, player);
         var speed = Add<SpeedSetter>("SpeedSetter");
         speed.transform.position = new Vector3(300, 0, 0);
         speed.newSpeed = 30;
@@ -164,6 +149,191 @@ public static class Level
         portal.animator = portalGo.AddComponent<Animator>();
         portal.DestroyOnPick = false;
         end.portalPosition = portalGo.transform;
+    }
+
+    static Trap TrapWithTrigger<T>(string name, Transform traps, float x, string message) where T : Trap
+    {
+        var go = Obj(name, traps);
+        go.transform.position = new Vector3(x, 0, 0);
+        var trap = go.AddComponent<T>();
+        trap.animator = go.AddComponent<Animator>();
+        trap.sendMessage = message;
+        trap.timeActivated = x / 20f;
+        var trigger = Obj(name + "Trigger", go.transform);
+        trigger.transform.localPosition = new Vector3(-10, 0, 0);
+        trigger.AddComponent<BoxCollider2D>();
+        trigger.AddComponent<TrapTrigger>();
+        return trap;
+    }
+
+    static Rigidbody2D Body(string name, Transform parent, RigidbodyType2D type)
+    {
+        var body = Add<Rigidbody2D>(name, parent);
+        body.bodyType = type;
+        body.gameObject.AddComponent<BoxCollider2D>();
+        return body;
+    }
+
+    /// <summary>Traps, forces, bosses' pieces and per-frame visuals, placed along the level.</summary>
+    static void Mechanics(LevelData level, GameObject player)
+    {
+        var traps = GameObject.Find("Traps").transform;
+        var spike = (SpikeTrap)TrapWithTrigger<SpikeTrap>("SpikeTrap", traps, 60, "Drop");
+        spike.projectile = Obj("Spike", spike.transform);
+        Add<BoxCollider2D>("Floor").transform.position = new Vector3(60, -20, 0);
+
+        var bazooka = (BazookaTrap)TrapWithTrigger<BazookaTrap>("Bazooka", traps, 80, "ShootProjectile");
+        bazooka.projectilePosition = Obj("Muzzle", bazooka.transform).transform;
+        bazooka.projectileDirection = Vector3.left;
+        bazooka.projectileSpeed = 10;
+        bazooka.shootingTime = 1;
+        bazooka.projectile = Engine.Prefab("Rocket", r =>
+        {
+            var proj = r.AddComponent<StraightProjectile>();
+            proj.theProjectile = Body("RocketBody", r.transform, RigidbodyType2D.Kinematic);
+            proj.explosion = Obj("RocketExplosion", r.transform, false);
+        }).GetComponent<StraightProjectile>();
+
+        var portal = (PortalTrap)TrapWithTrigger<PortalTrap>("PortalTrap", traps, 120, "");
+        portal.endPortal = Obj("PortalExit").transform;
+        portal.endPortal.position = new Vector3(160, 2, 0);
+        portal.endEffectPrefab = Engine.Prefab("PortalEffect", e => e.AddComponent<TemporaryObject>());
+
+        var catapult = TrapWithTrigger<Trap>("CatapultTrap", traps, 140, "addForce");
+        var launcher = catapult.gameObject.AddComponent<Catapult>();
+        launcher.force = new Vector2(0, 500);
+        launcher.projectile = Body("Boulder", catapult.transform, RigidbodyType2D.Dynamic);
+
+        var mines = TrapWithTrigger<Trap>("MineTrap", traps, 170, "SpawnMine");
+        var spawner = mines.gameObject.AddComponent<MineSpawner>();
+        spawner.direction = new Vector3(-200, 0, 0);
+        spawner.minePrefab = Engine.Prefab("Mine", m => Bomb(m).GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Dynamic);
+        Bomb(Obj("Bomb", null)).transform.position = new Vector3(190, 5, 0);
+
+        var inverseGo = Obj("InverseControl");
+        inverseGo.transform.position = new Vector3(150, 0, 0);
+        inverseGo.AddComponent<BoxCollider2D>().isTrigger = true;
+        var inverse = inverseGo.AddComponent<InverseControlTrap>();
+        inverse.inverseAudioSource = inverseGo.AddComponent<AudioSource>();
+        inverse.normalAudioSource = inverseGo.AddComponent<AudioSource>();
+        inverse.gravitySwitchFx = Add<Animator>("GravityFx", inverseGo.transform);
+        inverse.toggles = true;
+
+        var fall = Obj("Waterfall");
+        fall.tag = "Water";
+        fall.transform.position = new Vector3(250, 0, 0);
+        fall.AddComponent<BoxCollider2D>().isTrigger = true;
+        fall.AddComponent<WaterfallInfluence>().influence = 8;
+
+        var barrier = Obj("Barrier");
+        barrier.transform.position = new Vector3(260, 0, 0);
+        barrier.AddComponent<ParticleSystem>();
+        barrier.AddComponent<Barrier>().barrierType = BarrierType.DIRECTION;
+
+        var laserGo = Obj("Laser");
+        laserGo.transform.position = new Vector3(280, -50, 0);
+        var laser = laserGo.AddComponent<Laser>();
+        laser.layers = 1 << LayerMask.NameToLayer("Player");
+        laser.damaging = true;
+
+        var proximity = Obj("ProximityWall");
+        proximity.transform.position = new Vector3(320, 0, 0);
+        proximity.AddComponent<ProximityEnabledCollider>().enableProximity = 20;
+        Add<BoxCollider2D>("ProximityCollider", proximity.transform).enabled = false;
+
+        var caveGo = Obj("CaveToggle");
+        caveGo.transform.position = new Vector3(330, 0, 0);
+        caveGo.AddComponent<BoxCollider2D>().isTrigger = true;
+        var cave = Add<CaveSystem>("Cave");
+        cave.visuals = Obj("CaveVisuals", cave.transform, false);
+        caveGo.AddComponent<TogleCave>().cave = cave;
+
+        var rail = Add<LevelRail>("LevelRail");
+        rail.line.points.AddRange(new[] { new Vector2(340, 0), new Vector2(360, 10), new Vector2(380, 10) });
+
+        Add<NightmareBehaviour>("NightmareOnly").gameObject.AddComponent<SpriteRenderer>();
+        Add<NightmareBehaviour>("NormalOnly").nightmareOnly = false;
+
+        var cinematicGo = Obj("Cinematic");
+        cinematicGo.transform.position = new Vector3(350, 0, 0);
+        cinematicGo.AddComponent<BoxCollider2D>().isTrigger = true;
+        var cinematic = cinematicGo.AddComponent<CinematicPlayer>();
+        cinematic.videoPlayer = cinematicGo.AddComponent<VideoPlayer>();
+        cinematic.audioSource = cinematicGo.AddComponent<AudioSource>();
+        cinematic.cinematicIdx = 1;
+        cinematic.teleportToEnd = level.isBoss;
+        cinematic.toggleObjects = new[] { Obj("CinematicHidden", cinematicGo.transform) };
+        cinematic.disableObjects = new[] { Obj("CinematicScreen", cinematicGo.transform, false) };
+
+        if (level.isBoss)
+        {
+            var bossTrap = (BossTrap)TrapWithTrigger<BossTrap>("BossTrap", traps, 20, "");
+            bossTrap.resetAnimator = true;
+            var weaponsTrap = TrapWithTrigger<Trap>("BossWeapons", traps, 200, "LaunchRocket");
+            var weapons = weaponsTrap.gameObject.AddComponent<FearBossWeapons>();
+            weapons.rocketOrigins = new[] { Obj("RocketOrigin", weapons.transform).transform };
+            weapons.rocketPrefab = bazooka.projectile.gameObject;
+            weapons.mineOrigins = new[] { Obj("MineOrigin", weapons.transform).transform };
+            weapons.minePrefab = spawner.minePrefab;
+            var gate = Obj("BossGate");
+            gate.transform.position = new Vector3(220, 0, 0);
+            gate.AddComponent<BoxCollider2D>().isTrigger = true;
+            gate.AddComponent<Animator>();
+            gate.AddComponent<FearBossGate>().triggerTreshold = 2;
+            var boss = Add<SadBoss>("SadBoss");
+            boss.eye = Add<SpriteRenderer>("BossEye", boss.transform);
+            boss.bottomLights = new Renderer[] { Add<SpriteRenderer>("BossLight", boss.transform) };
+            boss.bossColor = Color.red;
+        }
+
+        // Per-frame visuals
+        var follower = Add<FollowOdium>("Follower");
+        follower.positionFrames = 5;
+        follower.followSpeed = 10;
+        follower.rotationSpeed = 10;
+        var chaser = Add<FollowGameObject>("Chaser");
+        chaser.followObject = player;
+        chaser.positionFrames = 5;
+        chaser.lerpSpeed = 5;
+        chaser.catchupTime = 1;
+        Add<Odium.Common.RotateSelf>("Spinner").Speed = 90;
+        var wobble = Add<ScaleWobble>("Wobbler");
+        wobble.animateSpeed = 2;
+        wobble.wobbleScale = 0.2f;
+        var wiggle = Add<Wiggle>("Wiggler");
+        wiggle.intensity = Vector3.one;
+        wiggle.movementSpeeds = Vector3.one;
+        var sprite = Obj("Sprite");
+        var anim = sprite.AddComponent<SpriteAnimation>();
+        anim.spriteRenderer = sprite.AddComponent<SpriteRenderer>();
+        anim.sprites = new[] { new Sprite { name = "frame1" }, new Sprite { name = "frame2" } };
+        anim.delay = 0.1f;
+        anim.loop = true;
+        anim.runOnStart = true;
+        var shader = Obj("ShaderAnim");
+        shader.AddComponent<SpriteRenderer>();
+        var shaderAnim = shader.AddComponent<ShaderAnimation>();
+        shaderAnim.rotateSpeed = 1;
+        shaderAnim.wiggleSpeeds = Vector2.one;
+        var chunk = Obj("Chunk");
+        chunk.transform.position = new Vector3(1000, 0, 0);
+        chunk.transform.localScale = new Vector3(50, 50, 50);
+        chunk.AddComponent<ChunkDisabler>();
+        Add<ScaleWobble>("ChunkWobble", chunk.transform).gameObject.AddComponent<SpriteRenderer>();
+        var warning = Add<WarningMinimap>("Warning", GameObject.Find("MapScreen").transform);
+        warning.worldPosition = new Vector2(300, 0);
+    }
+
+    static GameObject Bomb(GameObject go)
+    {
+        go.AddComponent<BoxCollider2D>();
+        go.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
+        var bomb = go.AddComponent<OnCollisionExplosion>();
+        bomb.anim = go.AddComponent<Animator>();
+        bomb.bombBody = Obj("BombBody", go.transform);
+        bomb.boopAmount = 0.2f;
+        bomb.boopDuration = 0.2f;
+        return go;
     }
 
     static void Screens(LevelData level)

@@ -44,8 +44,9 @@ public class ProximityEnabledCollider : Resettable {
 	public override void OnReset()
 	{
 		state = false;
-		//Disables the colliders
-		enabled = false;
+		//Disables the colliders until the player comes close again
+		OnDisable();
+		enabled = true;
 	}
 
 	public void OnDisable()

@@ -171,9 +171,30 @@ namespace UnityEngine
     public static class Physics2D
     {
         public static Vector2 gravity { get; set; } = new Vector2(0, -9.81f);
-        public static RaycastHit2D Raycast(Vector2 origin, Vector2 dir) => new RaycastHit2D();
-        public static RaycastHit2D Raycast(Vector2 origin, Vector2 dir, float dist) => new RaycastHit2D();
-        public static RaycastHit2D Linecast(Vector2 a, Vector2 b, int mask) => new RaycastHit2D();
+        public static RaycastHit2D Raycast(Vector2 origin, Vector2 dir) => Linecast(origin, origin + dir.normalized * 1e6f, ~(1 << 2));
+        /// <summary>The nearest enabled box collider on the mask's layers that the segment crosses (no trigger filtering).</summary>
+        public static RaycastHit2D Linecast(Vector2 a, Vector2 b, int mask)
+        {
+            var best = new RaycastHit2D();
+            float bestT = float.MaxValue;
+            foreach (BoxCollider2D c in Engine.Live(typeof(BoxCollider2D)))
+            {
+                if (!c.enabled || (mask & (1 << c.gameObject.layer)) == 0) continue;
+                Vector2 center = c.transform.position, half = Vector2.Scale(c.size, c.transform.lossyScale) * 0.5f;
+                float t0 = 0, t1 = 1;
+                if (!Slab(a.x, b.x - a.x, center.x - half.x, center.x + half.x, ref t0, ref t1) || !Slab(a.y, b.y - a.y, center.y - half.y, center.y + half.y, ref t0, ref t1)) continue;
+                if (t0 < bestT) { bestT = t0; best = new RaycastHit2D { collider = c, point = a + (b - a) * t0 }; }
+            }
+            return best;
+        }
+        static bool Slab(float p, float d, float lo, float hi, ref float t0, ref float t1)
+        {
+            if (Math.Abs(d) < 1e-9f) return p >= lo && p <= hi;
+            float u = (lo - p) / d, v = (hi - p) / d;
+            if (u > v) (u, v) = (v, u);
+            t0 = Math.Max(t0, u); t1 = Math.Min(t1, v);
+            return t0 <= t1;
+        }
     }
 
     public struct RaycastHit2D

@@ -38,7 +38,13 @@ namespace UnityEngine
         public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
         public static Object FindObjectOfType(Type t) => Engine.Live(t).FirstOrDefault();
         public static T[] FindObjectsOfType<T>() where T : Object => Engine.Live(typeof(T)).Cast<T>().ToArray();
-        public static Object[] FindObjectsOfType(Type t) => Engine.Live(t).ToArray();
+        public static Object[] FindObjectsOfType(Type t)
+        {
+            var found = Engine.Live(t).ToArray();
+            var typed = (Object[])Array.CreateInstance(t, found.Length);
+            Array.Copy(found, typed, found.Length);
+            return typed;
+        }
 
         public static T Instantiate<T>(T original) where T : Object => Instantiate(original, null, false);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => Instantiate(original, position, rotation, null);

@@ -1,0 +1,189 @@
+using System.IO;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class LevelTests : HostTest
+{
+    static ScoreManager Score => ScoreManager.Instance;
+    static OdiumBase Player => OdiumBase.Instance;
+    static T Get<T>(string name) where T : Component => Object.FindObjectsOfType<T>().First(c => c.name == name);
+
+    void Play(string scene = "Level1")
+    {
+        Load(scene);
+        Do("wait 1.5");
+        Assert.Equal(Game.State.Waiting, Game.state);
+        Do("press 4", "wait 1");
+        Assert.Equal(Game.State.Playing, Game.state);
+    }
+
+    JObject SavedLevel(string name) =>
+        (JObject)JObject.Parse(File.ReadAllText(Path.Combine(dataPath, "save.json")))["levelSaveData"].First(l => (string)l["levelName"] == name);
+
+    [Fact]
+    public void PlayMovesToTheMusicSteersAndScores()
+    {
+        Play();
+        var music = MusicSource.Instance.audioSource;
+        float x0 = Player.transform.position.x, t0 = music.time;
+        Do("wait 1");
+        float speed = (Player.transform.position.x - x0) / (music.time - t0);
+        Assert.InRange(speed, 19f, 23f);
+        Assert.InRange(music.time, Player.control.LastFixedTime - 0.1f, Player.control.LastFixedTime + 0.1f);
+
+        float yFalling = Player.GetComponent<Rigidbody2D>().velocity.y;
+        Do("hold 4", "wait 1.5");
+        Assert.True(Player.GetComponent<Rigidbody2D>().velocity.y > yFalling + 5);
+        Do("release 4");
+        float score = Score.Score;
+        Do("wait 1");
+        // Untouched for a second the multiplier has grown, so a second brings more than 100 points.
+        Assert.InRange(Score.Score - score, 250f, 410f);
+        Assert.InRange(float.Parse(Get<TextMesh>("ScoreDisplay").text), Score.Score - 10, Score.Score);
+        Assert.True(Get<Transform>("ProgressMarker").localPosition.x > -200);
+    }
+
+    [Fact]
+    public void CoinsSecretsAndCheckpointAreKept()
+    {
+        Play();
+        Do("enter Coin1", "enter Secret1");
+        Assert.Equal(1, Score.CollectedCoins);
+        Assert.Equal(1, Score.CollectedSecrets);
+        Assert.InRange(Score.Score, 200, 400);
+        Do("enter Coin1");
+        Assert.Equal(1, Score.CollectedCoins);
+
+        Do("enter Checkpoint");
+        float expected = MusicSource.Instance.GetMusicTimeFromWorldPosition(200);
+        Assert.Equal(expected, Player.checkpointTime);
+        Assert.InRange(expected, 9f, 10.5f);
+        Assert.InRange(Player.checkpointScore, Score.Score - 10, Score.Score);
+        Assert.Equal(1, Player.checkpointCoins);
+        Assert.Equal(new[] { true }, Player.checkpointSecrets);
+    }
+
+    [Fact]
+    public void DeathSavesStatsAndRestartsAtTheCheckpoint()
+    {
+        Play();
+        Do("enter Coin1", "enter Checkpoint");
+        float checkpointScore = Score.Score;
+        Do("enter Coin2", "enter Coin3", "hit Spikes");
+        Assert.Equal(Game.State.Dead, Game.state);
+        Assert.Equal(1, (int)SavedLevel("Level1")["deaths"]);
+        Assert.True(SteamProvider.Instance.Client.Stats.Values["deaths"] == 1);
+        Assert.True(Player.deathFx.gameObject.activeSelf);
+
+        Do("wait 2.5");
+        Assert.Equal(Game.State.Playing, Game.state);
+        Assert.InRange(Player.transform.position.x, 200, 215);
+        Assert.InRange(Score.Score, checkpointScore, checkpointScore + 200);
+        // Coins before the checkpoint stay taken; the one after it comes back.
+        Assert.Equal(1, Score.CollectedCoins);
+        Assert.False(Get<Transform>("Coin2").GetChild(0).gameObject.activeSelf);
+        Assert.True(Get<Transform>("Coin3").GetChild(0).gameObject.activeSelf);
+        Assert.InRange(MusicSource.Instance.audioSource.time, Player.checkpointTime - 0.5f, Player.checkpointTime + 1.5f);
+
+        Do("press 9", "wait 0.3", "click RetryButton", "wait 2");
+        Assert.InRange(Player.transform.position.x, 0, 30);
+        Assert.InRange(Score.Score, 0, 250);
+        Assert.Equal(0, Score.CollectedCoins);
+    }
+
+    [Fact]
+    public void TrapsForcesAndControlsAct()
+    {
+        Play();
+        var spike = Get<SpikeTrap>("SpikeTrap");
+        Do("enter SpikeTrapTrigger", "wait 0.5");
+        Assert.True(spike.projectile.transform.position.y < -15);
+
+        Do("enter BazookaTrigger", "wait 0.3");
+        var rocket = Object.FindObjectOfType<StraightProjectile>();
+        Assert.True(rocket.theProjectile.transform.position.x > 81);
+
+        var boulder = Get<Rigidbody2D>("Boulder");
+        float fallSpeed = boulder.velocity.y;
+        Do("enter CatapultTrapTrigger", "wait 0.2");
+        Assert.True(boulder.velocity.y > fallSpeed + 5);
+
+        Do("enter MineTrapTrigger", "wait 0.2");
+        var mine = Object.FindObjectsOfType<OnCollisionExplosion>().First(m => m.name == "Mine(Clone)");
+        Assert.True(mine.transform.position.x < 170);
+        Engine.Contact(mine.gameObject, Get<Transform>("Floor").gameObject, "OnCollisionEnter2D");
+        Assert.False(mine.bombBody.activeSelf);
+
+        Do("enter InverseControl");
+        Assert.True(Player.control.ctrlSpeedScale < 0);
+        Assert.True(Physics2D.gravity.y > 0);
+        Do("enter Waterfall");
+        Assert.Equal(8, Player.control.totalForces);
+        // Only a blue level shows the waterfall splash.
+        Assert.False(Player.GetComponentInChildren<UnderWater>().waterfallSplash.activeSelf);
+        Do("exit Waterfall");
+        Assert.Equal(0, Player.control.totalForces);
+
+        Do("enter PortalTrapTrigger", "wait 0.1");
+        Assert.InRange(Player.transform.position.x, 160, 165);
+
+        Do("enter CaveToggle");
+        Assert.True(Get<CaveSystem>("Cave").active);
+
+        var speedSetter = Get<SpeedSetter>("SpeedSetter");
+        Player.transform.position = new Vector3(301, 0, 0);
+        Engine.Step();
+        Assert.Equal(30, Player.control.hSpeed, 0);
+    }
+
+    [Fact]
+    public void LasersProximityAndRailReachThePlayer()
+    {
+        Play();
+        Assert.False(Get<Collider2D>("ProximityCollider").enabled);
+        Player.transform.position = new Vector3(302, 0, 0);
+        Engine.Step();
+        Assert.True(Get<Collider2D>("ProximityCollider").enabled);
+
+        Assert.Equal(0.5f, LevelRail.Instance.GetSlope(new Vector2(350, 0)));
+        Assert.Equal(0f, LevelRail.Instance.GetSlope(new Vector2(370, 0)));
+
+        // The damaging laser stands upright at x 280.
+        Player.transform.position = new Vector3(280, 3, 0);
+        Engine.Step();
+        Assert.Equal(Game.State.Dead, Game.state);
+    }
+
+    [Fact]
+    public void PauseShowsThisRunAndResumesAfterTheCountdown()
+    {
+        Play();
+        Do("enter Coin1", "press 9", "wait 0.5");
+        Assert.Equal(Game.State.Paused, Game.state);
+        Assert.Equal(0, Time.timeScale);
+        Assert.Equal(0, MusicSource.Instance.audioSource.pitch);
+        Assert.Equal("1", Get<TMPro.TextMeshProUGUI>("RunCoins").text);
+        Assert.Equal("3", Get<TMPro.TextMeshProUGUI>("MaxCoins").text);
+        float x = Player.transform.position.x;
+        Do("wait 1");
+        Assert.Equal(x, Player.transform.position.x);
+
+        Do("click PauseOptionsButton", "wait 0.5");
+        Assert.True(Get<CanvasGroup>("Options(Clone)").interactable);
+        Do("press UICancel", "wait 0.5");
+
+        Do("press 9", "wait 1");
+        Assert.Equal(Game.State.Paused, Game.state);
+        Do("wait 1");
+        Assert.Equal(Game.State.Playing, Game.state);
+        Assert.Equal(1, MusicSource.Instance.audioSource.pitch);
+        Assert.True(Player.transform.position.x > x);
+
+        Do("press 9", "wait 0.3", "click MenuButton", "wait 1");
+        Assert.Equal("Menu2D", SceneManager.GetActiveScene().name);
+        Assert.Equal(1, Time.timeScale);
+    }
+}
