@@ -296,11 +296,15 @@ public static class Level
         chaser.positionFrames = 5;
         chaser.lerpSpeed = 5;
         chaser.catchupTime = 1;
-        Add<Odium.Common.RotateSelf>("Spinner").Speed = 90;
+        var spinner = Add<Odium.Common.RotateSelf>("Spinner");
+        spinner.Speed = 90;
+        spinner.gameObject.AddComponent<SpriteRenderer>();
         var wobble = Add<ScaleWobble>("Wobbler");
+        wobble.gameObject.AddComponent<SpriteRenderer>();
         wobble.animateSpeed = 2;
         wobble.wobbleScale = 0.2f;
         var wiggle = Add<Wiggle>("Wiggler");
+        wiggle.gameObject.AddComponent<SpriteRenderer>();
         wiggle.intensity = Vector3.one;
         wiggle.movementSpeeds = Vector3.one;
         var sprite = Obj("Sprite");

@@ -187,3 +187,136 @@ public class LevelTests : HostTest
         Assert.Equal(1, Time.timeScale);
     }
 }
+
+public class FinishTests : HostTest
+{
+    static ScoreManager Score => ScoreManager.Instance;
+    static OdiumBase Player => OdiumBase.Instance;
+
+    void Finish()
+    {
+        Do("enter LevelEnd", "wait 0.5", "enter EndPortal", "wait 1");
+        Assert.Equal(Game.State.EndGame, Game.state);
+    }
+
+    [Fact]
+    public void FinishingSavesTalliesUnlocksAndGoesOn()
+    {
+        Load("Level1");
+        Do("wait 1.5", "press 4", "wait 1", "enter Coin1", "enter Coin2", "enter Coin3", "enter Secret1");
+        Score.Score = 3000;
+        Finish();
+        var record = DataProvider.Instance.playerDb.saveGame.GetLevelData("Level1");
+        Assert.Equal((1, 3, 3000f), (record.passes, record.maxCoinsCollected, record.highscore));
+        Assert.Equal(new[] { true }, record.collectedSecrets);
+        Assert.True(record.timePlayed > 0);
+        var steam = SteamProvider.Instance.Client;
+        Assert.Superset(new System.Collections.Generic.HashSet<string> { "perfectrun", "greedisgood", "secretkeeper", "scored", "hellodarkness", "firstlight" }, steam.Achievements.Unlocked);
+        Assert.True(steam.Stats.Values.ContainsKey("playtime"));
+        // Every coin and secret unlocks the level's skins, and every goal its nightmare.
+        Assert.True(Player.UnlockedSkin);
+        Assert.True(Player.UnlockedNightmare);
+        Assert.Contains(1, DataProvider.Instance.playerDb.saveGame.unlockedArmorSkins);
+        Assert.Contains(1, DataProvider.Instance.playerDb.saveGame.newUnlockedTrailSkins);
+
+        Do("wait 8");
+        Assert.Equal(3000, Score.Score);
+        var card = GameScreens.Instance.endGameScreen.levelCard;
+        Assert.Equal(("3", "1", "3000"), (card.coinsTxt.text, card.secretsTxt.text, card.scoreTxt.text));
+        Assert.Equal(1f, card.coinsIcon.alpha);
+        Assert.True(GameScreens.Instance.endGameScreen.powerAnim.activeSelf);
+        Assert.Equal(1000, steam.Leaderboards["Level1"].Scores.Last() / 3);
+
+        Do("click ContinueButton", "wait 1");
+        Assert.Equal("Level2", SceneManager.GetActiveScene().name);
+    }
+
+    [Fact]
+    public void TheLastLevelLeadsToTheCredits()
+    {
+        Load("Boss");
+        Do("wait 1.5", "press 4", "wait 1");
+        Finish();
+        Do("wait 1", "click ContinueButton", "wait 1");
+        Assert.Equal("Credits", SceneManager.GetActiveScene().name);
+    }
+
+    [Fact]
+    public void BossCinematicFreezesTimeAndEndsTheLevel()
+    {
+        Load("Boss");
+        Do("wait 1.5", "press 4", "wait 1", "enter Cinematic");
+        Assert.Equal(0, Time.timeScale);
+        Assert.Contains(1, DataProvider.Instance.playerDb.saveGame.unlockedCinematics);
+        Do("press 4");
+        Assert.Equal(0, Time.timeScale);
+        Do("wait 1.2", "press 4", "wait 0.2");
+        Assert.Equal(1, Time.timeScale);
+        Assert.Equal(Game.State.EndGame, Game.state);
+        Assert.True(GameScreens.Instance.endBgGo.activeSelf);
+        Assert.Equal("Awakening_end", GameScreens.Instance.endBg.sprite.name);
+    }
+
+    [Fact]
+    public void LevelCinematicPlaysThroughAndResumes()
+    {
+        Load("Level1");
+        Do("wait 1.5", "press 4", "wait 1", "enter Cinematic");
+        float x = Player.transform.position.x;
+        Do("wait 2");
+        Assert.Equal(x, Player.transform.position.x);
+        Do("wait 1.5");
+        Assert.Equal(1, Time.timeScale);
+        Assert.Equal(Game.State.Playing, Game.state);
+    }
+
+    [Fact]
+    public void NightmareRemovesPickupsAndKeepsItsOwnRecords()
+    {
+        Load("Menu2D");
+        DataProvider.Instance.persistentData.nightmare = true;
+        SceneManager.LoadScene("Level1");
+        Engine.Frames(3);
+        Assert.Empty(Object.FindObjectsOfType<Coin>());
+        Assert.Empty(Object.FindObjectsOfType<Secret>());
+        Assert.DoesNotContain(Object.FindObjectsOfType<Checkpoint>(), c => !(c is StartCheckpoint));
+        Assert.Contains(Object.FindObjectsOfType<GameObject>(), g => g.name == "NightmareOnly");
+        Assert.DoesNotContain(Object.FindObjectsOfType<GameObject>(), g => g.name == "NormalOnly");
+        Assert.Equal(PredefinedColor.Nightmare, Object.FindObjectOfType<SetMatsColor>().color);
+        Do("wait 1.5", "press 4", "wait 1");
+        Finish();
+        var save = DataProvider.Instance.playerDb.saveGame;
+        Assert.Equal(1, save.levelSaveData.Single(r => r.levelName == "Level1_nm").passes);
+        Assert.Equal(0, save.GetLevelData("Level1", false).passes);
+        Assert.Equal(1f, save.TotalNightmaresPassed);
+    }
+
+    [Fact]
+    public void VisualsFollowAndAnimate()
+    {
+        Load("Level1");
+        var cam = Object.FindObjectOfType<CameraSmoothFollow>();
+        var follower = Object.FindObjectsOfType<FollowOdium>().Single();
+        var spinner = Object.FindObjectOfType<Odium.Common.RotateSelf>();
+        var sprite = Object.FindObjectOfType<SpriteAnimation>();
+        var wobbler = Object.FindObjectsOfType<ScaleWobble>().Single(w => w.name == "Wobbler");
+        Assert.True(wobbler.enabled);
+        Do("wait 1.5", "press 4", "wait 2");
+        Assert.InRange(cam.transform.position.x, Player.transform.position.x - 10, Player.transform.position.x);
+        Assert.True(follower.transform.position.x > 5);
+        Assert.NotEqual(Quaternion.identity.z, spinner.transform.rotation.z);
+        Assert.Contains(sprite.spriteRenderer.sprite.name, new[] { "frame1", "frame2" });
+        var shake = CameraShake.Instance;
+        shake.Boop(1, 0.5f, 0);
+        Do("wait 0.1");
+        Assert.NotEqual(shake.startLocalPos, shake.transform.localPosition);
+        Do("wait 0.5");
+        Assert.Equal(shake.startLocalPos, shake.transform.localPosition);
+        // A chunk far out of view keeps its wobble switched off.
+        Assert.False(Object.FindObjectsOfType<ScaleWobble>().Single(w => w.name == "ChunkWobble").enabled);
+        // Left behind the camera, the wobble stops.
+        Assert.False(wobbler.enabled);
+        Do("hit Spikes");
+        Assert.True(GameScreens.Instance.mapScreen.deathMarker.gameObject.activeSelf);
+    }
+}

@@ -295,6 +295,23 @@ namespace UnityEngine
         public int sortingOrder { get; set; }
         public string sortingLayerName { get; set; } = "Default";
         public void SetPropertyBlock(MaterialPropertyBlock b) => block = b;
+
+        bool seen;
+        static Renderer() { Engine.LateTick += Visibility; }
+        /// <summary>OnBecameVisible/OnBecameInvisible when a renderer comes into or leaves the main camera's view.</summary>
+        static void Visibility()
+        {
+            var cam = Camera.main;
+            if (cam == null) return;
+            var planes = GeometryUtility.CalculateFrustumPlanes(cam);
+            foreach (Renderer r in Engine.Live(typeof(Renderer)))
+            {
+                bool now = r.on && GeometryUtility.TestPlanesAABB(planes, r.bounds);
+                if (now == r.seen) continue;
+                r.seen = now;
+                r.gameObject.SendMessage(now ? "OnBecameVisible" : "OnBecameInvisible", SendMessageOptions.DontRequireReceiver);
+            }
+        }
         public void GetPropertyBlock(MaterialPropertyBlock b) { }
     }
     public class SpriteRenderer : Renderer
