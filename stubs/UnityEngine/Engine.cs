@@ -190,6 +190,14 @@ namespace UnityEngine
             b.SendMessage(message, collision ? (object)new Collision2D(a) : a.GetComponent<Collider2D>(), SendMessageOptions.DontRequireReceiver);
         }
 
+        /// <summary>The editor's gizmo pass: OnDrawGizmos on every active script, OnDrawGizmosSelected on the selection's.</summary>
+        public static void DrawGizmos(GameObject selected)
+        {
+            Gizmos.drawn.Clear();
+            foreach (var mb in Behaviours()) Call(mb, "OnDrawGizmos", null);
+            if (selected != null) foreach (var mb in selected.GetComponents<MonoBehaviour>()) Call(mb, "OnDrawGizmosSelected", null);
+        }
+
         internal static string PathOf(Transform t) => t.parent == null ? "/" + t.name : PathOf(t.parent) + "/" + t.name;
 
         // ---- serialization as Unity's serializer sees a component's fields ----

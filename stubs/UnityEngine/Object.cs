@@ -140,6 +140,7 @@ namespace UnityEngine
             return list.ToArray();
         }
 
+        public void SendMessage(string method) => SendMessage(method, null, SendMessageOptions.RequireReceiver);
         public void SendMessage(string method, SendMessageOptions options) => SendMessage(method, null, options);
         public void SendMessage(string method, object value) => SendMessage(method, value, SendMessageOptions.RequireReceiver);
         public void SendMessage(string method, object value, SendMessageOptions options)
@@ -175,6 +176,7 @@ namespace UnityEngine
         public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
         public T[] GetComponentsInParent<T>() => go.GetComponentsInParent<T>();
         public bool CompareTag(string t) => go.tag == t;
+        public void SendMessage(string method) => go.SendMessage(method);
         public void SendMessage(string method, SendMessageOptions options) => go.SendMessage(method, null, options);
         public void SendMessage(string method, object value) => go.SendMessage(method, value);
         public void SendMessage(string method, object value, SendMessageOptions options) => go.SendMessage(method, value, options);
