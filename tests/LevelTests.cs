@@ -320,3 +320,33 @@ public class FinishTests : HostTest
         Assert.True(GameScreens.Instance.mapScreen.deathMarker.gameObject.activeSelf);
     }
 }
+
+public class BossTests : HostTest
+{
+    [Fact]
+    public void BossPiecesActOnTimeAndContact()
+    {
+        Load("Boss");
+        var boss = Object.FindObjectOfType<SadBoss>();
+        Assert.Equal(DataProvider.Instance.colorDb.GetPredefinedColor(PredefinedColor.Sad, "Level"), boss.eye.material.color);
+        Do("wait 1.5", "press 4", "wait 2");
+        var bossTrap = Object.FindObjectOfType<BossTrap>();
+        Assert.True(bossTrap.animator.values.ContainsKey("Trigger"));
+        Assert.Equal(OdiumBase.Instance.transform.position.x, boss.transform.position.x, 1);
+        boss.EyeOn();
+        Do("wait 1.1");
+        Assert.Equal(Color.red, boss.eye.material.color);
+
+        var gate = Object.FindObjectOfType<FearBossGate>();
+        Do("enter BossGate");
+        Assert.False(gate.GetComponent<Animator>().values.ContainsKey("Blend"));
+        Do("enter BossGate");
+        Assert.True(gate.GetComponent<Animator>().values.ContainsKey("Blend"));
+
+        int rockets = Object.FindObjectsOfType<StraightProjectile>().Length;
+        Do("enter BossWeaponsTrigger", "wait 0.1");
+        Assert.Equal(rockets + 1, Object.FindObjectsOfType<StraightProjectile>().Length);
+
+        Assert.Equal(Barrier.colors[1], Object.FindObjectOfType<Barrier>().GetComponent<ParticleSystem>().startColor);
+    }
+}
