@@ -133,7 +133,6 @@ public class LevelTests : HostTest
         Do("enter CaveToggle");
         Assert.True(Get<CaveSystem>("Cave").active);
 
-        var speedSetter = Get<SpeedSetter>("SpeedSetter");
         Player.transform.position = new Vector3(301, 0, 0);
         Engine.Step();
         Assert.Equal(30, Player.control.hSpeed, 0);
@@ -225,7 +224,7 @@ public class FinishTests : HostTest
         Assert.Equal(("3", "1", "3000"), (card.coinsTxt.text, card.secretsTxt.text, card.scoreTxt.text));
         Assert.Equal(1f, card.coinsIcon.alpha);
         Assert.True(GameScreens.Instance.endGameScreen.powerAnim.activeSelf);
-        Assert.Equal(1000, steam.Leaderboards["Level1"].Scores.Last() / 3);
+        Assert.Equal(3000, steam.Leaderboards["Level1"].Scores.Last());
 
         Do("click ContinueButton", "wait 1");
         Assert.Equal("Level2", SceneManager.GetActiveScene().name);
