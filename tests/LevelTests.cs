@@ -315,6 +315,17 @@ public class FinishTests : HostTest
         Assert.False(Object.FindObjectsOfType<ScaleWobble>().Single(w => w.name == "ChunkWobble").enabled);
         // Left behind the camera, the wobble stops.
         Assert.False(wobbler.enabled);
+        // Untouched, the multiplier charges up and the player glows.
+        Do("wait 2");
+        Assert.True(Player.GetComponentInChildren<OdiumChargedFx>().fx.activeSelf);
+        Object.FindObjectOfType<SetMatsColor>().ChangeColorSmooth(PredefinedColor.Blue, 0.5f);
+        Do("wait 0.6");
+        Assert.Equal(DataProvider.Instance.colorDb.GetPredefinedColor(PredefinedColor.Blue, "CamBackground"), Camera.main.backgroundColor);
+        var warning = Object.FindObjectOfType<WarningMinimap>();
+        var size = warning.GetComponent<RectTransform>().sizeDelta;
+        Player.transform.position = new Vector3(260, 0, 0);
+        Do("wait 0.1");
+        Assert.NotEqual(size, warning.GetComponent<RectTransform>().sizeDelta);
         Do("hit Spikes");
         Assert.True(GameScreens.Instance.mapScreen.deathMarker.gameObject.activeSelf);
     }
