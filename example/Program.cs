@@ -117,7 +117,7 @@ public static class Program
         if (t.GetComponent<Button>() is Button b) parts.Add(b.IsInteractable() ? "[button]" : "[button, off]");
         if (t.GetComponent<Toggle>() is Toggle tg) parts.Add(tg.isOn ? "[x]" : "[ ]");
         if (t.GetComponent<Slider>() is Slider sl) parts.Add("[" + sl.value.ToString("0.00", CultureInfo.InvariantCulture) + "]");
-        if (t.childCount == 0 && t.GetComponents<Component>().Length == 1) parts.Add("*");
+        if (t.childCount == 0 && t.GetComponents<Component>().Length == 1 && t.GetComponentInParent<CanvasGroup>() != null) parts.Add("*");
         bool screen = t.GetComponent<UIScreen>() != null || t.GetComponent<GameScreenBase>() != null || t.GetComponent<OptionsScreen>() != null || t.GetComponent<NotificationView>() != null;
         if (screen) parts.Insert(0, "<" + t.name + ">");
         else if (parts.Count > 0 || group != null) parts.Insert(0, t.name + ":");
