@@ -248,6 +248,10 @@ public static class Level
         cave.visuals = Obj("CaveVisuals", cave.transform, false);
         caveGo.AddComponent<TogleCave>().cave = cave;
 
+        var timed = TrapWithTrigger<Trap>("TimedTrap", traps, 40, "");
+        timed.directActivation = true;
+        timed.timeActivated = 2;
+
         var rail = Add<LevelRail>("LevelRail");
         rail.line.points.AddRange(new[] { new Vector2(340, 0), new Vector2(360, 10), new Vector2(380, 10) });
 
@@ -287,6 +291,9 @@ public static class Level
         }
 
         // Per-frame visuals
+        var railRig = Obj("RailRig", Obj("RailCameraRoot").transform);
+        railRig.AddComponent<CameraSmoothFollowRail>().followTransform = player.transform;
+        Add<Camera>("RailCamera", railRig.transform).transform.localPosition = new Vector3(0, 0, -10);
         var follower = Add<FollowOdium>("Follower");
         follower.positionFrames = 5;
         follower.followSpeed = 10;

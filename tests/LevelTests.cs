@@ -98,6 +98,11 @@ public class LevelTests : HostTest
     public void TrapsForcesAndControlsAct()
     {
         Play();
+        Assert.Equal("Triggers", Get<TrapTrigger>("SpikeTrapTrigger").transform.parent.name);
+        var timed = Get<Trap>("TimedTrap");
+        Assert.Equal("Start", timed.animator.state);
+        Do("wait 2.5");
+        Assert.Equal("Trigger", timed.animator.state);
         var spike = Get<SpikeTrap>("SpikeTrap");
         Do("enter SpikeTrapTrigger", "wait 0.5");
         Assert.True(spike.projectile.transform.position.y < -15);
@@ -149,6 +154,11 @@ public class LevelTests : HostTest
 
         Assert.Equal(0.5f, LevelRail.Instance.GetSlope(new Vector2(350, 0)));
         Assert.Equal(0f, LevelRail.Instance.GetSlope(new Vector2(370, 0)));
+        Player.transform.position = new Vector3(345, 0, 0);
+        Do("wait 0.5");
+        var rail = Object.FindObjectOfType<CameraSmoothFollowRail>();
+        Assert.InRange(rail.transform.position.x, 300, Player.transform.position.x);
+        Assert.True(rail.transform.rotation.z > 0.05f);
 
         // The damaging laser stands upright at x 280.
         Player.transform.position = new Vector3(280, 3, 0);
