@@ -51,7 +51,7 @@ namespace UnityEngine
         {
             Time.BeginFrame(FrameTime);
             DeviceTick?.Invoke();
-            foreach (var mb in Behaviours()) if (!mb.started && mb.enabledState) { mb.started = true; var r = Call(mb, "Start", null, true); if (r is IEnumerator e) mb.StartCoroutine(e); }
+            foreach (var mb in Behaviours()) if (!mb.started && mb.enabledState) { mb.started = true; var r = Invoke(mb, "Start", null); if (r is IEnumerator e) mb.StartCoroutine(e); }
             fixedAccum += Time.deltaTime;
             while (fixedAccum >= Time.fixedDeltaTime - 1e-6f && Time.timeScale > 0)
             {
@@ -172,15 +172,15 @@ namespace UnityEngine
             return methods[(t, name)] = m;
         }
 
-        internal static bool Call(MonoBehaviour mb, string name, object arg) { Call(mb, name, arg, true); return Find(mb.GetType(), name) != null; }
-        internal static object Call(MonoBehaviour mb, string name, object arg, bool log)
+        /// <summary>Sends a message; true when the script has a method of that name.</summary>
+        internal static bool Call(MonoBehaviour mb, string name, object arg) { Invoke(mb, name, arg); return Find(mb.GetType(), name) != null; }
+        internal static object Invoke(MonoBehaviour mb, string name, object arg)
         {
             var m = Find(mb.GetType(), name);
             if (m == null) return null;
             try { return m.Invoke(mb, m.GetParameters().Length == 0 ? null : new[] { arg }); }
             catch (TargetInvocationException e) { Debug.LogException(e.InnerException); return null; }
         }
-        internal static object Invoke(MonoBehaviour mb, string name, object arg) => Call(mb, name, arg, true);
 
         /// <summary>Raises a physics message on both objects, as the physics engine would on a contact.</summary>
         public static void Contact(GameObject a, GameObject b, string message)
