@@ -111,14 +111,7 @@ public static class Menu
         // Level select
         var levelSelect = Screen<LevelSelectScreen>("LevelSelectScreen", st);
         Translated("LevelSelectTitle", levelSelect.transform, "level_select");
-        var levelScroll = Obj("LevelScroll", levelSelect.transform);
-        var levelScrollRect = levelScroll.AddComponent<ScrollRect>();
-        levelScroll.AddComponent<DragValue>();
-        var cardsGo = Obj("LevelCards", levelScroll.transform);
-        cardsGo.AddComponent<HorizontalLayoutGroup>();
-        var cards = cardsGo.AddComponent<LevelCardsList>();
-        var cardsSwipe = cardsGo.AddComponent<SwipableLayoutGroup>();
-        cardsSwipe.scrollRect = levelScrollRect;
+        var cards = SwipeList<LevelCardsList>("Level", levelSelect.transform, out var cardsSwipe);
         cards.swipableLayout = cardsSwipe;
         cards.nightmareSwitchScale = 1.1f;
         cards.LevelCardPrefab = LevelCardPrefab();
@@ -241,16 +234,24 @@ public static class Menu
         b.gameObject.AddComponent<BackBtn>().button = b;
     }
 
-    static CustomizeList SkinList(string kind, SkinType type, Transform parent)
+    /// <summary>A scroll view holding a swipable row; the list component comes first so its Start fills the row
+    /// before the swipe group reads it.</summary>
+    static T SwipeList<T>(string kind, Transform parent, out SwipableLayoutGroup swipe) where T : Component
     {
         var scroll = Obj(kind + "Scroll", parent);
         var rect = scroll.AddComponent<ScrollRect>();
         scroll.AddComponent<DragValue>();
         var listGo = Obj(kind + "List", scroll.transform);
         listGo.AddComponent<HorizontalLayoutGroup>();
-        var list = listGo.AddComponent<CustomizeList>();
-        var swipe = listGo.AddComponent<SwipableLayoutGroup>();
+        var list = listGo.AddComponent<T>();
+        swipe = listGo.AddComponent<SwipableLayoutGroup>();
         swipe.scrollRect = rect;
+        return list;
+    }
+
+    static CustomizeList SkinList(string kind, SkinType type, Transform parent)
+    {
+        var list = SwipeList<CustomizeList>(kind, parent, out var swipe);
         swipe.applyScale = false;
         list.skinType = type;
         list.swipableGroup = swipe;
