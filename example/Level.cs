@@ -75,7 +75,8 @@ public static class Level
         charged.fx = Obj("ChargedGlow", charged.transform, false);
         var water = Add<UnderWater>("UnderWater", player.transform);
         water.particleSystem = water.gameObject.AddComponent<ParticleSystem>();
-        water.splashPrefab = Engine.Prefab("Splash", s => s.AddComponent<TemporaryObject>());
+        water.gameObject.AddComponent<CircleCollider2D>().isTrigger = true;
+        water.splashPrefab = Engine.Prefab("Splash", s => s.AddComponent<TemporaryObject>().delay = 1);
         water.waterfallSplash = Obj("WaterfallSplash", water.transform, false);
         follow.followTransform = player.transform;
 

@@ -74,8 +74,8 @@ public static class Menu
             Button("PrevArrow", r.arrows.transform, r.Prev);
             Button("NextArrow", r.arrows.transform, r.Next);
         });
-        Button("OptionsSave", optionsGo.transform, () => { options.SaveOptions(); options.HideOptions(); }, "save");
-        Button("OptionsCancel", optionsGo.transform, () => { options.CancelOptions(); options.HideOptions(); }, "cancel");
+        Button("OptionsSave", optionsGo.transform, options.SaveOptions, "save").onClick.AddListener(options.HideOptions);
+        Button("OptionsCancel", optionsGo.transform, options.CancelOptions, "cancel").onClick.AddListener(options.HideOptions);
     });
 
     public static void Build2D()

@@ -58,6 +58,7 @@ public static class Program
             case "release": player.Release(arg); Engine.Step(); break;
             case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg)); Engine.Step(); break;
             case "click":
+                if (Find<Toggle>(arg) is Toggle toggle) { if (toggle.IsInteractable()) toggle.isOn = !toggle.isOn; Engine.Step(); break; }
                 var button = Find<Button>(arg) ?? throw new ArgumentException("no active button " + arg);
                 button.OnSubmit(null); Engine.Step(); break;
             case "select": EventSystem.current.SetSelectedGameObject(FindObject(arg) ?? throw new ArgumentException("no object " + arg)); Engine.Step(); break;
@@ -77,7 +78,11 @@ public static class Program
     static void Contact(string name, string message)
     {
         var player = GameObject.FindWithTag("Player") ?? throw new ArgumentException("no player here");
-        Engine.Contact(player, FindObject(name) ?? throw new ArgumentException("no object " + name), message);
+        var other = FindObject(name) ?? throw new ArgumentException("no object " + name);
+        Engine.Contact(player, other, message);
+        // The player's child trigger colliders (its UnderWater) hear trigger contacts on their own objects too.
+        if (message.StartsWith("OnTrigger"))
+            foreach (var c in player.GetComponentsInChildren<Collider2D>()) if (c.gameObject != player) c.gameObject.SendMessage(message, other.GetComponent<Collider2D>(), SendMessageOptions.DontRequireReceiver);
         Engine.Step();
     }
 

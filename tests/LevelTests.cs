@@ -125,12 +125,16 @@ public class LevelTests : HostTest
         Do("enter InverseControl");
         Assert.True(Player.control.ctrlSpeedScale < 0);
         Assert.True(Physics2D.gravity.y > 0);
+        var lowPass = Object.FindObjectOfType<AudioLowPassFilter>();
         Do("enter Waterfall");
         Assert.Equal(8, Player.control.totalForces);
+        Assert.True(lowPass.enabled);
+        Assert.Single(Object.FindObjectsOfType<TemporaryObject>(), o => o.name == "Splash(Clone)");
         // Only a blue level shows the waterfall splash.
         Assert.False(Player.GetComponentInChildren<UnderWater>().waterfallSplash.activeSelf);
         Do("exit Waterfall");
         Assert.Equal(0, Player.control.totalForces);
+        Assert.False(lowPass.enabled);
 
         Do("enter PortalTrapTrigger", "wait 0.1");
         Assert.InRange(Player.transform.position.x, 160, 165);
@@ -182,7 +186,9 @@ public class LevelTests : HostTest
 
         Do("click PauseOptionsButton", "wait 0.5");
         Assert.True(Get<CanvasGroup>("Options(Clone)").interactable);
-        Do("press UICancel", "wait 0.5");
+        Do("click OptionsSave", "wait 0.5");
+        Assert.True(Get<UnityEngine.UI.Button>("ResumeButton").IsInteractable());
+        Do("click PauseOptionsButton", "wait 0.5", "press UICancel", "wait 0.5");
 
         Do("press 9", "wait 1");
         Assert.Equal(Game.State.Paused, Game.state);

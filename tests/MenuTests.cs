@@ -107,7 +107,7 @@ public class MenuTests : HostTest
         Load("Menu2D");
         Do("click OptionsButton", "wait 0.5", "select OptionRow(Clone):8", "move right", "move right", "move right");
         Assert.Equal("Spielen", Find<TMPro.TextMeshProUGUI>("PlayButtonLabel").text);
-        Do("press UICancel", "wait 0.5");
+        Do("click OptionsCancel", "wait 0.5");
         Assert.Equal("Play", Find<TMPro.TextMeshProUGUI>("PlayButtonLabel").text);
         Assert.Equal("en-US", Data.settingsDb.settings.language);
 
@@ -131,9 +131,7 @@ public class MenuTests : HostTest
     {
         Load("Menu2D");
         Do("slide QualitySlider 0.5");
-        Find<UnityEngine.UI.Toggle>("ShakeToggle").isOn = false;
-        Find<UnityEngine.UI.Toggle>("DebugToggle").isOn = true;
-        Do("click GameSettingsSave");
+        Do("click ShakeToggle", "click DebugToggle", "click GameSettingsSave");
         Assert.Equal((960, 540), (Screen.width, Screen.height));
 
         Engine.Reset();
