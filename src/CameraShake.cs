@@ -21,6 +21,8 @@ public class CameraShake : MonoBehaviour
 
     public void Boop(float amount, float duration, float delay)
     {
+        // The Shake game setting turns shaking off; before any settings are loaded the camera shakes.
+        if (GameSettingsInit.settings != null && !GameSettingsInit.settings.Shake) return;
         shakes.Add(new ShakeInfo { amount = amount, duration = duration, startTime = Time.time + delay });
     }
 

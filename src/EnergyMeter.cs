@@ -180,13 +180,13 @@ public class EnergyMeter : MonoBehaviour
 			totalTime -= Time.deltaTime;
 		}
 
-		// At expiry the buffer replaces the current energy and is cleared. totalTime is not
-		// restored here, so a later activation expires on the next frame unless ChargeTime is set
-		// again.
+		// At expiry the buffer replaces the current energy and is cleared, and the countdown is
+		// restored so the next activation runs for ChargeTime again.
 		if (totalTime <= 0 && _isStarted)
 		{
 			_current = _buffer;
 			_buffer = minimum;
+			totalTime = _chargeTime;
 
 			_isBuffering = false;
 			_isActivated = false;

@@ -13,9 +13,10 @@ public class ExtrasControl : MonoBehaviour {
     }
 
     public void ShowClearDataNotification() {
-        // The first answer confirms.
-        notificationView.callback = answer => { if (answer == notificationView.answers[0]) ClearData(); };
-        notificationView.ShowNotification();
+        // Each question gets a fresh view from the manager with this view's message and answers, as an
+        // answered view destroys itself. The first answer confirms.
+        string[] answers = notificationView.answers;
+        NotificationManager.Instance.ShowNotification(notificationView.message, answers, answer => { if (answer == answers[0]) ClearData(); });
     }
 
     public void ClearData() {

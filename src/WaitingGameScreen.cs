@@ -7,8 +7,9 @@ public class WaitingGameScreen : GameScreenBase {
     public CanvasGroup canvasGroup;
 
     public void StartEvent() {
-        // Only acts while waiting, so repeated presses after play starts do nothing.
-        if (Game.state == Game.State.Waiting) {
+        // Only acts while waiting, so repeated presses after play starts do nothing, and only once the
+        // player's start-up reset has run (it takes the save snapshot), so that reset cannot undo the start.
+        if (Game.state == Game.State.Waiting && OdiumBase.Instance.startLevelSaveData != null) {
             Hide();
             OdiumBase.Instance.StartPlaying();
         }

@@ -14,6 +14,7 @@ public abstract class HostTest : IDisposable
     protected HostTest()
     {
         Engine.Reset();
+        GameSettingsInit.settings = null; // a fresh start has loaded no game settings yet
         Application.persistentDataPath = dataPath;
         Program.RegisterScenes();
     }

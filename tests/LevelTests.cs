@@ -11,9 +11,11 @@ public class LevelTests : HostTest
     static OdiumBase Player => OdiumBase.Instance;
     static T Get<T>(string name) where T : Component => Object.FindObjectsOfType<T>().First(c => c.name == name);
 
-    void Play(string scene = "Level1")
+    void Play(string scene = "Level1", bool earlyPress = false)
     {
         Load(scene);
+        // A start press before the start-up reset has run must not leave the level stuck.
+        if (earlyPress) Do("wait 0.2", "press 4");
         Do("wait 1.5");
         Assert.Equal(Game.State.Waiting, Game.state);
         Do("press 4", "wait 1");
@@ -26,7 +28,7 @@ public class LevelTests : HostTest
     [Fact]
     public void PlayMovesToTheMusicSteersAndScores()
     {
-        Play();
+        Play(earlyPress: true);
         var music = MusicSource.Instance.audioSource;
         float x0 = Player.transform.position.x, t0 = music.time;
         Do("wait 1");

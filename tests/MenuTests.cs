@@ -141,6 +141,13 @@ public class MenuTests : HostTest
         Assert.False(Find<UnityEngine.UI.Toggle>("ShakeToggle").isOn);
         Assert.True(GameSettingsInit.instance.getDebugMode());
         Assert.Equal("960x540", GameSettingsInit.settings.RenderResolution.ToString());
+
+        // With Shake off, a level's camera does not shake.
+        Load("Level1");
+        var shake = CameraShake.Instance;
+        shake.Boop(1, 0.5f, 0);
+        Do("wait 0.1");
+        Assert.Equal(shake.startLocalPos, shake.transform.localPosition);
     }
 
     [Fact]
@@ -194,8 +201,9 @@ public class MenuTests : HostTest
         Do("press 4", "wait 0.2");
         Assert.Equal("Menu2D", SceneManager.GetActiveScene().name);
 
-        Do("click ExtrasButton", "click ClearDataButton", "wait 0.4");
+        Do("click ExtrasButton", "click ClearDataButton", "wait 0.4", "click Answer(Clone):2", "wait 0.5", "click ClearDataButton", "wait 0.4");
         Assert.Equal(1, Data.playerDb.saveGame.PassedLevels);
+        Assert.Contains(Object.FindObjectsOfType<TMPro.TextMeshProUGUI>(), t => t.name == "NotificationText" && t.text == "Clear all data?");
         Do("click Answer(Clone)", "wait 0.5");
         Assert.Equal(0, Data.playerDb.saveGame.PassedLevels);
         Assert.DoesNotContain("Level1", File.ReadAllText(Path.Combine(dataPath, "save.json")));

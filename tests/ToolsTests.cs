@@ -147,6 +147,14 @@ public class ToolsTests : HostTest
         Assert.Equal(100, meter.Current);
         Engine.Run(5.1f);
         Assert.Equal((1, 30), (stopped, meter.Current));
+
+        // A second activation runs for the whole charge time again.
+        meter.AddEnergy(70);
+        meter.Activate();
+        Engine.Run(4.9f);
+        Assert.Equal((1, 100), (stopped, meter.Current));
+        Engine.Run(0.2f);
+        Assert.Equal(2, stopped);
     }
 
     [Fact]
