@@ -40,7 +40,7 @@ public class AchievementsUnlocker : MonoBehaviour {
             UnifiedCloud.UnlockAchievement("nomorenightmares");
         }
 
-        if(DataProvider.Instance.playerDb.saveGame.TotalNightmaresPassed==DataProvider.Instance.levelDb.levels.Count && DataProvider.Instance.playerDb.saveGame.TotalSecretsUnlocked== DataProvider.Instance.levelDb.TotalSecrets && DataProvider.Instance.playerDb.saveGame.TotalScoresBeaten == DataProvider.Instance.levelDb.levels.Count)
+        if(DataProvider.Instance.playerDb.saveGame.TotalNightmaresPassed==DataProvider.Instance.levelDb.TotalNightmareLevels && DataProvider.Instance.playerDb.saveGame.TotalSecretsUnlocked== DataProvider.Instance.levelDb.TotalSecrets && DataProvider.Instance.playerDb.saveGame.TotalScoresBeaten == DataProvider.Instance.levelDb.levels.Count)
         {
             UnifiedCloud.UnlockAchievement("crownofhate");
         }

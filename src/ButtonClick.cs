@@ -28,10 +28,12 @@ public class ButtonClick : MonoBehaviour, ISelectHandler {
     }
 
     /// <summary>
-    /// The audio source is added in Start, so a selection before Start has no source yet.
+    /// The audio source is added in Start, so a selection before Start plays no sound.
     /// </summary>
     public void OnSelect(BaseEventData eventData)
     {
+        if (audioSource == null)
+            return;
         audioSource.clip = DataProvider.Instance.soundDb.buttonSelect;
         audioSource.Play();
     }

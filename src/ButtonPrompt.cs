@@ -18,6 +18,8 @@ public class ButtonPrompt : MonoBehaviour {
     }
 
     void ControllerChangedDelegate(Rewired.Controller controller) {
+        if (controller == null)
+            return;
         switch (controller.type) {
             case Rewired.ControllerType.Keyboard:
                 buttonImage.sprite = DataProvider.Instance.buttonIconDb.GetActionControllerIcon(action, Rewired.ControllerType.Keyboard, string.Empty);

@@ -22,8 +22,8 @@ public class CanvasMeshRenderer : MaskableGraphic
 
     protected override void OnPopulateMesh(VertexHelper vh)
     {
-        // meshFilter is set in Start, and nothing is drawn before that.
-        if(!meshFilter) return;
+        // meshFilter is set in Start, and nothing is drawn before that or without a mesh.
+        if(!meshFilter || !meshFilter.sharedMesh) return;
         vh.Clear();
 
         UIVertex vert = UIVertex.simpleVert;

@@ -58,13 +58,14 @@ public class Checkpoint : Pickable
 	}
 
 	/// <summary>
-	/// Both sources are stopped without null checks, unlike the play methods, so both must be
-	/// assigned.
+	/// Like the play methods, either source may be missing.
 	/// </summary>
 	public void StopAllSounds()
 	{
-		pickupSound.Stop();
-		resumeSound.Stop();
+		if (pickupSound != null)
+			pickupSound.Stop();
+		if (resumeSound != null)
+			resumeSound.Stop();
 	}
 
 	public virtual void TrueCheckpointResume()
@@ -84,7 +85,7 @@ public class Checkpoint : Pickable
 
 		// Only this checkpoint and those after the active one replay the reset animation; those
 		// behind it stay triggered.
-		if (OdiumBase.Instance.checkpoint.transform.position.x <= transform.position.x)
+		if (animator != null && OdiumBase.Instance.checkpoint.transform.position.x <= transform.position.x)
 		{
 			animator.Play("Reset");
 		}

@@ -19,10 +19,9 @@ public class CinematicContainer : MonoBehaviour, ISelectHandler {
     bool unlocked;
 
     public void SetCinematic(int idx) {
-        // Before a tile switches to another index, the asset at the new index is released, not the
-        // one it showed before.
+        // Before a tile switches to another index, the asset it showed before is released.
         if (videoImage.sprite != null && this.idx != idx) {
-            DataProvider.Instance.cinematicsDb.cinematics[idx].sprite.Dispose();
+            DataProvider.Instance.cinematicsDb.cinematics[this.idx].sprite.Dispose();
         }
 
         this.idx = idx;

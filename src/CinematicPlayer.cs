@@ -102,8 +102,8 @@ public class CinematicPlayer : Resettable
         videoPlayer.clip = DataProvider.Instance.cinematicsDb.cinematics[cinematicIdx].cinematic;
         videoPlayer.Play();
 
-        // The handler is added again on every Play, so replaying the same player runs VideoEnded
-        // more than once per ending.
+        // Removed first, so replaying the same player runs VideoEnded once per ending.
+        videoPlayer.loopPointReached -= VideoEnded;
         videoPlayer.loopPointReached += VideoEnded;
 
         startTime = Time.unscaledTime;

@@ -79,12 +79,11 @@ public class CinematicScrollGrid : MonoBehaviour {
         float diff2 = (navigationTarget.anchoredPosition.x + navigationTarget.rect.width) - (scrollRectPos.x + scrollRectPos.width);
 
         float finalDiff = 0;
-        // The left overflow wins; otherwise diff2 is used, which is zero or less once the right
-        // edge fits.
+        // The left overflow wins; otherwise a right overflow is used, and zero once the tile fits.
         if (diff1 > 0) {
             finalDiff = -diff1;
         }
-        else {
+        else if (diff2 > 0) {
             finalDiff = diff2;
         }
 

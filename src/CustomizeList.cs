@@ -113,9 +113,7 @@ public class CustomizeList : MonoBehaviour
     switch (skinType)
     {
       case SkinType.Armor:
-        // Saving an armor also writes the same index to trailIdx.
         DataProvider.Instance.playerDb.saveGame.armorIdx = selectedIdx;
-        DataProvider.Instance.playerDb.saveGame.trailIdx = selectedIdx;
         break;
 
       case SkinType.Trail:

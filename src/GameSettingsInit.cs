@@ -129,8 +129,7 @@ public class GameSettings
 		ChromeAbberation = true;
 		Shake = true;
 		Vibration = true;
-		// NativeResolution has not been set yet at this point, so the stored size comes from its
-		// default values.
+		NativeResolution = Screen.currentResolution;
 		RenderResolution = new Dimension(NativeResolution.width, NativeResolution.height);
 	}
 

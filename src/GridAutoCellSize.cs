@@ -42,10 +42,10 @@ public class GridAutoCellSize : MonoBehaviour
         switch (gridLayoutGroup.constraint)
         {
             case GridLayoutGroup.Constraint.FixedColumnCount:
-                // Width over column count, then spacing subtracted: 400 wide, 4 columns, spacing
-                // 10 gives 100 - 30 = 70.
+                // Width over column count, less each cell's share of the spacing: 400 wide, 4
+                // columns, spacing 10 gives 100 - 7.5 = 92.5.
                 float xCellSize = (rectTransform.rect.width / gridLayoutGroup.constraintCount);
-                xCellSize -= ((gridLayoutGroup.constraintCount - 1) * gridLayoutGroup.spacing.x);
+                xCellSize -= ((gridLayoutGroup.constraintCount - 1) * gridLayoutGroup.spacing.x) / gridLayoutGroup.constraintCount;
 
                 // With aspect ratio on, height is width times ratio; otherwise the old height
                 // stays.
@@ -53,7 +53,7 @@ public class GridAutoCellSize : MonoBehaviour
                 break;
             case GridLayoutGroup.Constraint.FixedRowCount:
                 float yCellSIze = (rectTransform.rect.height / gridLayoutGroup.constraintCount);
-                yCellSIze -= ((gridLayoutGroup.constraintCount - 1) * gridLayoutGroup.spacing.y);
+                yCellSIze -= ((gridLayoutGroup.constraintCount - 1) * gridLayoutGroup.spacing.y) / gridLayoutGroup.constraintCount;
 
                 // Here width is height divided by the ratio, so the ratio means height over width
                 // in both cases.

@@ -4,9 +4,9 @@ public class HalfResolution : MonoBehaviour {
 
     public float screenPercentage = 100f;
     /// <summary>
-    /// The flag is static, so only the first instance converts the value. Example: 50 becomes 0.5.
+    /// Each instance converts its value once. Example: 50 becomes 0.5.
     /// </summary>
-    static bool isSet = false;
+    bool isSet = false;
 
     void Start()
     {

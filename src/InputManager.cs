@@ -33,9 +33,11 @@ public class InputManager : MonoBehaviour {
         {
             if(Input.touchCount > 0)
             {
-                // Without a touch the last delta stays as it was rather than dropping back to
-                // zero.
                 deltaPosition = Input.GetTouch(0).deltaPosition;
+            }
+            else
+            {
+                deltaPosition = Vector2.zero;
             }
         }
 

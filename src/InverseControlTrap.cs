@@ -35,11 +35,11 @@ public class InverseControlTrap : MonoBehaviour
 
 			if (newDirectionScale > 0)
 			{
-				inverseAudioSource.Play();
+				normalAudioSource.Play();
 			}
 			else
 			{
-				normalAudioSource.Play();
+				inverseAudioSource.Play();
 			}
 
 			OdiumBase.Instance.control.ctrlSpeedScale = Mathf.Abs(OdiumBase.Instance.control.ctrlSpeedScale) * newDirectionScale;

@@ -47,7 +47,7 @@ public class LevelDB : ScriptableObject
             int count = 0;
             for (int i = 0; i < levels.Count; i++)
             {
-                count += levels[i].numCoins;
+                count += levels[i].scoreTreshold;
             }
 
             return count;

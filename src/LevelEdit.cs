@@ -84,16 +84,23 @@ public class LevelEdit : MonoBehaviour
                 controllerDistance += timeDiff * currentSpeed;
                 currentSpeed = speedSetters[i].newSpeed;
                 // These setters lie behind the new start point, and their speed is already in
-                // currentSpeed. Destroy is deferred to the end of the frame, so line 84 can still
-                // read the position.
+                // currentSpeed. Destroy is deferred to the end of the frame, so lastXPos below can
+                // still read the position.
                 Destroy(speedSetters[i].gameObject);
             }
             else
             {
                 controllerDistance += (StartTime - currentTime) * currentSpeed;
+                currentTime = StartTime;
                 break;
             }
             lastXPos = speedSetters[i].transform.position.x;
+        }
+
+        // Past the last setter, travel continues at the last speed reached.
+        if (currentTime < StartTime)
+        {
+            controllerDistance += (StartTime - currentTime) * currentSpeed;
         }
 
         odiumBase.control.hSpeed = currentSpeed;

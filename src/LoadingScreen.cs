@@ -97,8 +97,9 @@ public class LoadingScreen : MonoBehaviour
         blackPartAnimator.SetTrigger("Start");
         yield return new WaitForSeconds(0.5f);
         // Activation waits for the 0.5-second transition; clearing the operation stops Update from
-        // touching the button.
-        loadOperation.allowSceneActivation = true;
+        // touching the button, and a second tap's coroutine from using it.
+        if (loadOperation != null)
+            loadOperation.allowSceneActivation = true;
         loadOperation = null;
     }
 }

@@ -33,6 +33,7 @@ public class OnCollisionExplosion : Resettable
 		gameObject.transform.localPosition = loc;
 		// Back to kinematic so the bomb waits in place until hit again.
 		rigid.bodyType = RigidbodyType2D.Kinematic;
+		rigid.velocity = Vector2.zero;
         bombBody.SetActive(true);
         anim.SetBool("Blast", false);
 	}

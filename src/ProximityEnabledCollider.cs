@@ -21,7 +21,7 @@ public class ProximityEnabledCollider : Resettable {
 	// Update is called once per frame
 	void Update () {
 		//If I'm close, enable my collider
-		if (OdiumBase.Instance.transform.position.x + enableProximity >= transform.position.x)
+		if (OdiumBase.Instance.transform.position.x + enableProximity >= transform.position.x && OdiumBase.Instance.transform.position.x - disableProximity <= transform.position.x)
 		{
 			if (!state)
 			{

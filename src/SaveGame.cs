@@ -300,6 +300,7 @@ public class SaveGame
     public bool UnlockSkin(SkinType skinType, int skinIdx)
     {
         UnityEngine.Debug.Log("Unlocking skin " + skinIdx);
+        bool added = false;
         switch (skinType)
         {
             case SkinType.Armor:
@@ -307,7 +308,7 @@ public class SaveGame
                 {
                     unlockedArmorSkins.Add(skinIdx);
                     newUnlockedArmorSkins.Add(skinIdx);
-                    return true;
+                    added = true;
                 }
                 break;
             case SkinType.Trail:
@@ -325,7 +326,7 @@ public class SaveGame
             UnifiedCloud.UnlockAchievement("fashion");
         }
 
-        return false;
+        return added;
     }
 
     public bool CheckSkinUnlocked(SkinType skinType, int skinIdx)

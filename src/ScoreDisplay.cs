@@ -53,13 +53,13 @@ public class ScoreDisplay : MonoBehaviour
 
         yield return new WaitForSeconds(0.15f);
 
-        // Shrinks by the same step and can go slightly below the original size, since the loop
-        // stops only once it is no larger.
+        // Shrinks by the same step, then settles on the original size.
         while (gameObject.transform.localScale.sqrMagnitude > originalSize.sqrMagnitude)
         {
             gameObject.transform.localScale -= targetScale * overTime;
             yield return null;
         }
+        gameObject.transform.localScale = originalSize;
     }
 
 }

@@ -34,7 +34,7 @@ public class StartAtTime : MonoBehaviour {
     {
         float x = CalculatePosition(ref time);
         OdiumBase.Instance.gameObject.transform.position = new Vector3(x, yPosition);
-        MusicSource.Instance.audioSource.time = positionTime;
+        MusicSource.Instance.audioSource.time = time;
         OdiumBase.Instance.control.SetTime(time);
     }
 

@@ -140,7 +140,7 @@ public class SwipableLayoutGroup : MonoBehaviour
         if (navigating)
         {
             var tmp = (transform.GetChild(navigatingTargetIdx) as RectTransform).anchoredPosition;
-            targetMove = p - new Vector2((tmp.x), (tmp.y));            
+            targetMove = p - new Vector2(Mathf.Abs(tmp.x), Mathf.Abs(tmp.y));            
         }
 
         for (int i = 0; i < items.Length; i++)
@@ -225,8 +225,8 @@ public class SwipableLayoutGroup : MonoBehaviour
         if (snapping)
         {
             // Speed grows with the log of the distance, so far items move fast and near items slow
-            // down.
-            scrollRect.velocity = targetMove.normalized * Mathf.Log(targetMove.magnitude -0.5f, 2.71828f) * snapSpeed;
+            // down; within 1.5 units it is zero.
+            scrollRect.velocity = targetMove.normalized * Mathf.Log(Mathf.Max(1f, targetMove.magnitude -0.5f), 2.71828f) * snapSpeed;
         }
     }
 }

@@ -76,8 +76,7 @@ public class Trap : Resettable
 
         yield return new WaitForFixedUpdate();
 
-        // Runs once per reset unless activatesMultipleTimes; activated is cleared in
-        // ResetAnimatorCo.
+        // Runs once per reset unless activatesMultipleTimes; activated is cleared in OnReset.
         if (activated == false || activatesMultipleTimes)
         {
             activated = true;
@@ -137,6 +136,7 @@ public class Trap : Resettable
         {
             return;
         }
+        activated = false;
         if (animator != null)
         {
             ResetAnimator();

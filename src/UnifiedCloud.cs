@@ -38,6 +38,8 @@ public class UnifiedCloud {
 	/// </summary>
 	public static IEnumerator SetLeaderboardScore(string leaderboard, long score)
 	{
+		if (SteamProvider.Instance.Client == null)
+			yield break;
 		var steamLeaderboard = SteamProvider.Instance.Client.GetLeaderboard(leaderboard, Client.LeaderboardSortMethod.Descending, Client.LeaderboardDisplayType.Numeric);
 		
 		int totalTime = 0;

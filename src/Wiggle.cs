@@ -10,7 +10,7 @@ public class Wiggle : MonoBehaviour
     Transform t;
 
 	void Start () {
-        var rends = GetComponentsInChildren<Renderer>();
+        var rends = GetComponents<Renderer>();
         if (rends.Length > 0)
         {
             enabled = false;

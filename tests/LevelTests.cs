@@ -147,6 +147,20 @@ public class LevelTests : HostTest
         Player.transform.position = new Vector3(301, 0, 0);
         Engine.Step();
         Assert.Equal(30, Player.control.hSpeed, 0);
+
+        // After a restart the blasted bomb waits in place, a trap with no animator fires again,
+        // and a checkpoint with no animator or resume sound resets too.
+        var bomb = Get<OnCollisionExplosion>("Bomb");
+        Engine.Contact(bomb.gameObject, Get<Transform>("Floor").gameObject, "OnCollisionEnter2D");
+        Get<Trap>("CatapultTrap").animator = null;
+        var checkpoint = Get<Checkpoint>("Checkpoint");
+        (checkpoint.animator, checkpoint.resumeSound) = (null, null);
+        Do("wait 0.3", "hit Spikes", "wait 2.5");
+        Assert.Equal(Game.State.Playing, Game.state);
+        Assert.Equal(new Vector3(190, 5, 0), bomb.transform.position);
+        fallSpeed = boulder.velocity.y;
+        Do("enter CatapultTrapTrigger", "wait 0.2");
+        Assert.True(boulder.velocity.y > fallSpeed + 5);
     }
 
     [Fact]
@@ -219,6 +233,8 @@ public class FinishTests : HostTest
     [Fact]
     public void FinishingSavesTalliesUnlocksAndGoesOn()
     {
+        File.WriteAllText(Path.Combine(dataPath, "save.json"), "{\"levelSaveData\":[],\"unlockedArmorSkins\":[0,2],\"newUnlockedArmorSkins\":[],"
+            + "\"unlockedTrailSkins\":[0],\"newUnlockedTrailSkins\":[],\"unlockedCinematics\":[]}");
         Load("Level1");
         Do("wait 1.5", "press 4", "wait 1", "enter Coin1", "enter Coin2", "enter Coin3", "enter Secret1");
         Score.Score = 3000;
@@ -234,6 +250,8 @@ public class FinishTests : HostTest
         Assert.True(Player.UnlockedSkin);
         Assert.True(Player.UnlockedNightmare);
         Assert.Contains(1, DataProvider.Instance.playerDb.saveGame.unlockedArmorSkins);
+        // That was the last armor left.
+        Assert.Contains("fashion", steam.Achievements.Unlocked);
         Assert.Contains(1, DataProvider.Instance.playerDb.saveGame.newUnlockedTrailSkins);
 
         Do("wait 8");
@@ -318,7 +336,12 @@ public class FinishTests : HostTest
         var sprite = Object.FindObjectOfType<SpriteAnimation>();
         var wobbler = Object.FindObjectsOfType<ScaleWobble>().Single(w => w.name == "Wobbler");
         Assert.True(wobbler.enabled);
+        // A wiggle whose renderer is on a child still wiggles.
+        var wiggle = new GameObject("ChildWiggle").AddComponent<Wiggle>();
+        wiggle.intensity = wiggle.movementSpeeds = Vector3.one;
+        new GameObject("WiggleSprite").AddComponent<SpriteRenderer>().transform.SetParent(wiggle.transform);
         Do("wait 1.5", "press 4", "wait 2");
+        Assert.NotEqual(Vector3.zero, wiggle.transform.localPosition);
         Assert.InRange(cam.transform.position.x, Player.transform.position.x - 10, Player.transform.position.x);
         Assert.True(follower.transform.position.x > 5);
         Assert.NotEqual(Quaternion.identity.z, spinner.transform.rotation.z);

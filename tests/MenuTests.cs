@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using Xunit;
 
@@ -35,6 +36,13 @@ public class MenuTests : HostTest
         Engine.Frames(2);
         Assert.True(Visible("StartScreen"));
 
+        // A button selected before its Start has run plays its select sound only from then on.
+        var early = Build.Button("EarlyButton", GameObject.Find("StartScreen").transform, null);
+        EventSystem.current.SetSelectedGameObject(early.gameObject);
+        Engine.Frames(1);
+        Do("select PlayButton", "select EarlyButton");
+        Assert.True(early.GetComponent<AudioSource>().isPlaying);
+
         Do("key Escape");
         Assert.True(Application.quitRequested);
     }
@@ -58,6 +66,10 @@ public class MenuTests : HostTest
         Assert.Same(cards[1].gameObject, UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject);
         Assert.True(cards[1].flames.activeSelf);
         Assert.False(cards[0].flames.activeSelf);
+        // Once the chosen card stands at the list's centre, the list comes to rest.
+        cards[1].GetComponent<RectTransform>().anchoredPosition = new Vector2(50, 50);
+        Engine.Frames(1);
+        Assert.Equal(Vector2.zero, cards[1].GetComponentInParent<SwipableLayoutGroup>().scrollRect.velocity);
 
         // Every goal met on level 1 unlocks its nightmare: the toggle redraws the cards from _nm records.
         Assert.True(Visible("NightmareButton"));
@@ -189,6 +201,16 @@ public class MenuTests : HostTest
         Do("wait 1.2", "press 4", "wait 0.2");
         Assert.True(Visible("CinematicsScreen"));
         Assert.False(Visible("CinematicViewScreen"));
+
+        // The grid's cells and the spacing between them fill its rect.
+        var grid = Find<UnityEngine.UI.GridLayoutGroup>("CinematicGrid");
+        ((RectTransform)grid.transform).sizeDelta = new Vector2(400, 200);
+        (grid.constraint, grid.constraintCount, grid.spacing) = (UnityEngine.UI.GridLayoutGroup.Constraint.FixedColumnCount, 4, new Vector2(10, 10));
+        grid.SendMessage("OnRectTransformDimensionsChange");
+        Assert.Equal(92.5f, grid.cellSize.x);
+        (grid.constraint, grid.constraintCount) = (UnityEngine.UI.GridLayoutGroup.Constraint.FixedRowCount, 2);
+        grid.SendMessage("OnRectTransformDimensionsChange");
+        Assert.Equal(95f, grid.cellSize.y);
     }
 
     [Fact]

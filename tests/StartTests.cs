@@ -27,8 +27,16 @@ public class StartTests : HostTest
     public void MenuStartsTranslatedAndResendsRecordsToSteam()
     {
         Load("Menu2D");
-        Data.playerDb.saveGame.GetLevelData("Level1").passes = 1;
-        Data.playerDb.saveGame.GetLevelData("Level1").highscore = 900;
+        // Every level's goals, and each nightmare that is not hidden, are done.
+        var save = Data.playerDb.saveGame;
+        foreach (var level in Data.levelDb.levels)
+        {
+            var record = save.GetLevelData(level.sceneName);
+            (record.passes, record.highscore) = (1, level.scoreTreshold + 1);
+            record.collectedSecrets = Enumerable.Repeat(true, level.numSecrets).ToArray();
+            if (!level.hideNightmare)
+                save.levelSaveData.Add(new SaveLevelData { levelName = level.sceneName + "_nm", passes = 1, collectedSecrets = new bool[0] });
+        }
 
         string screen = Program.Show();
         Assert.Contains("<StartScreen>", screen);
@@ -40,6 +48,7 @@ public class StartTests : HostTest
         Do("wait 3.5");
         var steam = SteamProvider.Instance.Client;
         Assert.Contains("firstlight", steam.Achievements.Unlocked);
-        Assert.Equal(900, steam.Leaderboards["Level1"].Scores.Last());
+        Assert.Contains("crownofhate", steam.Achievements.Unlocked);
+        Assert.Equal(2501, steam.Leaderboards["Level1"].Scores.Last());
     }
 }

@@ -29,6 +29,14 @@ public class ToolsTests : HostTest
         Assert.Equal(50, MusicSource.Instance.audioSource.time);
         Assert.Equal(200, Player.transform.position.x, 3);
         Assert.Single(Object.FindObjectsOfType<SpeedSetter>());
+
+        // A start past the last speed setter: 300 units at 4, then 25 s at 30.
+        Load("Level1");
+        edit = new GameObject("LevelEdit").AddComponent<LevelEdit>();
+        edit.SendMessage("Reset");
+        edit.StartTime = 100;
+        Engine.Frames(2);
+        Assert.Equal((1050f, 30f), (Player.transform.position.x, Player.control.hSpeed));
     }
 
     [Fact]
