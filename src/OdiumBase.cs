@@ -529,8 +529,8 @@ public class OdiumBase: Resettable
             levelSaveData.collectedSecrets = collectedSecrets;
             
             levelSaveData.highscore = Mathf.Max(levelSaveData.highscore, ScoreManager.Instance.Score);
-            // The larger of the stored and the new efficiency is kept.
-            levelSaveData.clickEfficiency = Mathf.Max(levelSaveData.clickEfficiency, control.EfficientTaps/control.TotalTaps);
+            // The larger of the stored and the new efficiency is kept; a run without taps counts 0.
+            levelSaveData.clickEfficiency = Mathf.Max(levelSaveData.clickEfficiency, control.TotalTaps > 0 ? control.EfficientTaps/control.TotalTaps : 0);
             levelSaveData.maxCoinsCollected = Mathf.Max(levelSaveData.maxCoinsCollected, ScoreManager.Instance.CollectedCoins);
 
             

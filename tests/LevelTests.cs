@@ -233,7 +233,7 @@ public class FinishTests : HostTest
     [Fact]
     public void FinishingSavesTalliesUnlocksAndGoesOn()
     {
-        File.WriteAllText(Path.Combine(dataPath, "save.json"), "{\"levelSaveData\":[],\"unlockedArmorSkins\":[0,2],\"newUnlockedArmorSkins\":[],"
+        File.WriteAllText(Path.Combine(dataPath, "save.json"), "{\"levelSaveData\":[{\"levelName\":\"Level1\",\"clickEfficiency\":0.5,\"collectedSecrets\":[false]}],\"unlockedArmorSkins\":[0,2],\"newUnlockedArmorSkins\":[],"
             + "\"unlockedTrailSkins\":[0],\"newUnlockedTrailSkins\":[],\"unlockedCinematics\":[]}");
         Load("Level1");
         Do("wait 1.5", "press 4", "wait 1", "enter Coin1", "enter Coin2", "enter Coin3", "enter Secret1");
@@ -243,6 +243,8 @@ public class FinishTests : HostTest
         Assert.Equal((1, 3, 3000f), (record.passes, record.maxCoinsCollected, record.highscore));
         Assert.Equal(new[] { true }, record.collectedSecrets);
         Assert.True(record.timePlayed > 0);
+        // A run without taps keeps the best efficiency so far.
+        Assert.Equal(0.5f, record.clickEfficiency);
         var steam = SteamProvider.Instance.Client;
         Assert.Superset(new System.Collections.Generic.HashSet<string> { "perfectrun", "greedisgood", "secretkeeper", "scored", "hellodarkness", "firstlight" }, steam.Achievements.Unlocked);
         Assert.True(steam.Stats.Values.ContainsKey("playtime"));
