@@ -26,7 +26,7 @@ public class BazookaTrap : Trap
 
 	public void ShootProjectile()
 	{
-		StraightProjectile proj = Instantiate(projectile, projectilePosition.position, Quaternion.identity) as StraightProjectile;
+		StraightProjectile proj = Instantiate(projectile, projectilePosition.position, Quaternion.identity);
 
 		// The angle is measured from a zero vector, so the rotation does not follow
 		// projectileDirection.

@@ -26,7 +26,7 @@ public class BossTrap : Trap
 
     private void Reset()
     {
-        animator = base.GetComponent<Animator>();
+        animator = GetComponent<Animator>();
     }
 
     private void Update()

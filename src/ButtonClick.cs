@@ -16,7 +16,7 @@ public class ButtonClick : MonoBehaviour, ISelectHandler {
         var button = GetComponent<Button>();
         button.onClick.AddListener(BtnClicked);
         // Each button gets its own audio source at 0.4 volume.
-        audioSource = base.gameObject.AddComponent<AudioSource>();
+        audioSource = gameObject.AddComponent<AudioSource>();
         audioSource.volume = 0.4f;
         audioSource.outputAudioMixerGroup = DataProvider.Instance.soundDb.soundsMixer;
     }

@@ -46,7 +46,7 @@ public class CameraSmoothFollow : Resettable
             audioEvents = musicSource.GetComponent<AudioEvents>();
         }
         // Sits directly under the hierarchy root, so intermediate parents no longer move the rig.
-        transform.parent = transform.root.transform;
+        transform.parent = transform.root;
 
         // Rest offset of the child camera. The shake start position eases back to it while
         // parented.

@@ -49,7 +49,7 @@ public class CameraSmoothFollowRail : Resettable
             audioEvents = musicSource.GetComponent<AudioEvents>();
         }
         // Sits directly under the hierarchy root, so intermediate parents no longer move the rig.
-        transform.parent = transform.root.transform;
+        transform.parent = transform.root;
 
         relativeCameraPos = cam.transform.localPosition;
         originalPos = transform.position;

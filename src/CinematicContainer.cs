@@ -34,7 +34,7 @@ public class CinematicContainer : MonoBehaviour, ISelectHandler {
     public void OnSelect(BaseEventData eventData) {
         Debug.Log(((RectTransform)transform).rect);
         // Selecting by keyboard or controller asks the grid to bring this tile into view.
-        cinematicScrollGrid.ScrollToCinematic(((RectTransform)transform));
+        cinematicScrollGrid.ScrollToCinematic((RectTransform)transform);
     }
 
     public void PlayCinematic() {

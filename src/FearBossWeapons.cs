@@ -25,11 +25,11 @@ public class FearBossWeapons : MonoBehaviour
 
         for (int i = 0; i < rocketOrigins.Length; i++)
         {
-            GameObject rocket = (GameObject)Instantiate(rocketPrefab);
+            GameObject rocket = Instantiate(rocketPrefab);
             StraightProjectile projectile = rocket.GetComponent<StraightProjectile>();
 
-            rocket.transform.position = rocketOrigins[i].transform.position;
-            rocket.transform.rotation = rocketOrigins[i].transform.rotation;
+            rocket.transform.position = rocketOrigins[i].position;
+            rocket.transform.rotation = rocketOrigins[i].rotation;
         }
     }
 
@@ -40,9 +40,9 @@ public class FearBossWeapons : MonoBehaviour
     {
         for (int i = 0; i < mineOrigins.Length; i++)
         {
-            GameObject mine = (GameObject)Instantiate(minePrefab);
-            mine.transform.position = mineOrigins[i].transform.position;
-            mine.transform.rotation = mineOrigins[i].transform.rotation;
+            GameObject mine = Instantiate(minePrefab);
+            mine.transform.position = mineOrigins[i].position;
+            mine.transform.rotation = mineOrigins[i].rotation;
         }
     }
 

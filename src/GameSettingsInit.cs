@@ -41,7 +41,7 @@ public class GameSettingsInit : MonoBehaviour {
 		InitializeSettings();
 
 
-        print(GameSettingsInit.settings.RenderResolution);
+        print(settings.RenderResolution);
 
 
 

@@ -10,7 +10,7 @@ public class MineSpawner : MonoBehaviour
     /// </summary>
     void SpawnMine()
     {
-        GameObject go = (GameObject)Instantiate(minePrefab);
+        GameObject go = Instantiate(minePrefab);
         go.transform.position = this.transform.position;
         Rigidbody2D rb = go.GetComponent<Rigidbody2D>();
         rb.AddForce(direction);

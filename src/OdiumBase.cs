@@ -50,11 +50,11 @@ public class OdiumBase: Resettable
     /// </summary>
     void Reset()
     {
-        if (!(bool)cameraFollow)
+        if (!cameraFollow)
         {
             cameraFollow = FindObjectOfType<CameraSmoothFollow>();
         }
-        if (!(bool)scoreManager)
+        if (!scoreManager)
         {
             scoreManager = FindObjectOfType<ScoreManager>();
         }

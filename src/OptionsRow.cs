@@ -49,7 +49,7 @@ public class OptionsRow : Selectable, ISelectHandler, IMoveHandler
 
     if (arrows != null)
     {
-      arrows.gameObject.SetActive(false);
+      arrows.SetActive(false);
     }
 
     switch (optionData.optionType)
@@ -60,7 +60,7 @@ public class OptionsRow : Selectable, ISelectHandler, IMoveHandler
         break;
 
       case OptionType.SELECT:
-        arrows.gameObject.SetActive(true);
+        arrows.SetActive(true);
         RefreshCurrentTrans();
         break;
     }

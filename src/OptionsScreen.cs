@@ -272,7 +272,7 @@ public class OptionsScreen : MonoBehaviour
 
     private void ChangeAASettings(int idx)
     {
-        newSettings.antialiasing = (idx);
+        newSettings.antialiasing = idx;
         PropertyUpdated();
     }
 

@@ -20,7 +20,7 @@ public class ReplaceWithPrefabs : MonoBehaviour
             {
                 if(objects[j].name.Equals(ObjectNames[i]))
                 {
-                    GameObject replacement = (GameObject)Instantiate(ReplacementObjects[i], objects[j].transform.position, objects[j].transform.rotation);
+                    GameObject replacement = Instantiate(ReplacementObjects[i], objects[j].transform.position, objects[j].transform.rotation);
                     replacement.transform.parent = objects[j].transform.parent;
                     replacement.transform.localScale = objects[j].transform.localScale;
                     Destroy(objects[j]);

@@ -33,7 +33,7 @@ public class StartAtTime : MonoBehaviour {
     public void Position(float time)
     {
         float x = CalculatePosition(ref time);
-        OdiumBase.Instance.gameObject.transform.position = new Vector3(x, yPosition);
+        OdiumBase.Instance.transform.position = new Vector3(x, yPosition);
         MusicSource.Instance.audioSource.time = time;
         OdiumBase.Instance.control.SetTime(time);
     }

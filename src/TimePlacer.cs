@@ -15,7 +15,7 @@ public class TimePlacer : MonoBehaviour
         levelEdit = FindObjectOfType<LevelEdit>();
         for(int i=0; i<coinTimes.Length; i++)
         {
-            GameObject coin = (GameObject)Instantiate(originalObject, new Vector2(levelEdit.TimeToXCoord(coinTimes[i]),0), Quaternion.identity);
+            GameObject coin = Instantiate(originalObject, new Vector2(levelEdit.TimeToXCoord(coinTimes[i]),0), Quaternion.identity);
             coin.transform.parent = transform;
         }
     }

@@ -53,7 +53,7 @@ public class Trap : Resettable
 
     private void Reset()
     {
-        animator = base.GetComponent<Animator>();
+        animator = GetComponent<Animator>();
     }
 
     public virtual void Trigger()
