@@ -9,20 +9,12 @@ public class AchievementsUnlocker : MonoBehaviour {
         yield return new WaitForSeconds(3);
         for (int i = 0; i < DataProvider.Instance.levelDb.levels.Count;i++ )
         {
-            var saveData2 = DataProvider.Instance.playerDb.saveGame.GetLevelData(DataProvider.Instance.levelDb.levels[i].sceneName, true);
             var saveData = DataProvider.Instance.playerDb.saveGame.GetLevelData(DataProvider.Instance.levelDb.levels[i].sceneName, true);
 
-            if(saveData2.passes>0)
-            {
-                StartCoroutine(UnifiedCloud.SetLeaderboardScore(saveData2.levelName, (long)saveData2.highscore));
-            }
             if (saveData.passes > 0)
             {
                 StartCoroutine(UnifiedCloud.SetLeaderboardScore(saveData.levelName, (long)saveData.highscore));
-            }
 
-            if (saveData2.passes > 0)
-            {
                 for (int j = 0; j < DataProvider.Instance.levelDb.levels[i].levelAchievements.Length;j++)
                 {
                     UnifiedCloud.UnlockAchievement(DataProvider.Instance.levelDb.levels[i].levelAchievements[j]);

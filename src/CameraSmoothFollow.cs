@@ -72,13 +72,12 @@ public class CameraSmoothFollow : Resettable
     // Update is called once per frame
     void Update()
     {
-        var zOffset = -4.5f;
         currentSmoothness = smoothness;
 
 
         // Zooms out with target speed. At sensitivity 0.5, speed 0 gives 4.5, clamped to -4.5;
         // speed 20 gives -5.5; speed 30 or more clamps at -8.
-        zOffset = -followTransform.GetComponent<Rigidbody2D>().velocity.magnitude * velocityZoomSensitivity + 4.5f;
+        var zOffset = -followTransform.GetComponent<Rigidbody2D>().velocity.magnitude * velocityZoomSensitivity + 4.5f;
 
         var zOffset2 = Mathf.Clamp(zOffset, -8.0f, -4.5f);
 
@@ -128,8 +127,7 @@ public class CameraSmoothFollow : Resettable
         Vector3 v = new Vector3(xy.x, xy.y, zCurve);
 
 
-        Quaternion rot = new Quaternion();
-        rot = followTransform.rotation;
+        Quaternion rot = followTransform.rotation;
         
         // When the target's rotation has a positive y component, keep the previous x, z and w with
         // y zeroed.

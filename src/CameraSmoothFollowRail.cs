@@ -71,11 +71,10 @@ public class CameraSmoothFollowRail : Resettable
     // Update is called once per frame
     void Update()
     {
-        var zOffset = -4.5f;
         currentSmoothness = smoothness;
 
 
-        zOffset = -followTransform.GetComponent<Rigidbody2D>().velocity.magnitude * velocityZoomSensitivity + 4.5f;
+        var zOffset = -followTransform.GetComponent<Rigidbody2D>().velocity.magnitude * velocityZoomSensitivity + 4.5f;
 
         var zOffset2 = Mathf.Clamp(zOffset, -8.0f, -4.5f);
 
@@ -119,8 +118,7 @@ public class CameraSmoothFollowRail : Resettable
         Vector3 v = new Vector3(xy.x, xy.y, zCurve);
 
 
-        Quaternion rot = new Quaternion();
-        rot = followTransform.rotation;
+        Quaternion rot = followTransform.rotation;
 
         if (rot.y > 0.0f)
         {

@@ -270,11 +270,9 @@ public class Control : Resettable
                 chargedTime += Time.deltaTime;
             }
 
-            bool spawned = false;
-
             // The score multiplier is capped at 4 even though the multiplier can reach 5; at 4
             // this gives 400 points per second.
-            if (Game.state != Game.State.Paused && !spawned) ScoreManager.Instance.Score += Mathf.Clamp(multiplier, 1f, 4f) * Time.deltaTime * 100f;
+            if (Game.state != Game.State.Paused) ScoreManager.Instance.Score += Mathf.Clamp(multiplier, 1f, 4f) * Time.deltaTime * 100f;
 
 
             SteerUpdate();

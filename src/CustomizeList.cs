@@ -42,8 +42,7 @@ public class CustomizeList : MonoBehaviour
 
     for (int i = 0; i < odiumParts.Length; ++i)
     {
-      GameObject obj;
-      obj = Instantiate(customizeChoicePrefab);
+      GameObject obj = Instantiate(customizeChoicePrefab);
       obj.transform.SetParent(transform, false);
       // The suffix starts at 1. For example, the third choice gets " -3".
       obj.name += " -" + (i + 1);

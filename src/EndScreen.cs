@@ -41,7 +41,7 @@ public class EndScreen : GameScreenBase
         base.Show();
         // This fade ignores timeScale; ShowCo then sets alpha to 0 and fades in again with scaled
         // time.
-        var tween = LeanTween.alphaCanvas(cGroup, 1, 0.3f).setIgnoreTimeScale(true);
+        LeanTween.alphaCanvas(cGroup, 1, 0.3f).setIgnoreTimeScale(true);
         cGroup.interactable = true;
         cGroup.blocksRaycasts = true;
         StartCoroutine(ShowCo());        
@@ -283,8 +283,6 @@ public class EndScreen : GameScreenBase
     void UpdateNightmareScore(float value)
     {
         levelCard.nightmareScoreText.text = value.ToString("0");
-        // The same text is assigned twice; one assignment would be enough.
-        levelCard.nightmareScoreText.text = value.ToString("0");
     }
 
     void UpdateCoins(float value)
@@ -306,7 +304,7 @@ public class EndScreen : GameScreenBase
         if(cGroup != null) {
             cGroup.interactable = false;
             cGroup.blocksRaycasts = false;
-            var tween = LeanTween.alphaCanvas(cGroup, 0, 0.3f).setIgnoreTimeScale(true);
+            LeanTween.alphaCanvas(cGroup, 0, 0.3f).setIgnoreTimeScale(true);
         }
 
         base.Hide();        

@@ -26,7 +26,6 @@ public class FearBossWeapons : MonoBehaviour
         for (int i = 0; i < rocketOrigins.Length; i++)
         {
             GameObject rocket = Instantiate(rocketPrefab);
-            StraightProjectile projectile = rocket.GetComponent<StraightProjectile>();
 
             rocket.transform.position = rocketOrigins[i].position;
             rocket.transform.rotation = rocketOrigins[i].rotation;

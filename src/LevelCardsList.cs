@@ -35,8 +35,7 @@ public class LevelCardsList : MonoBehaviour
 
     for (int i = 0; i < DataProvider.Instance.levelDb.levels.Count; ++i)
     {
-      GameObject obj;
-      obj = Instantiate(LevelCardPrefab);
+      GameObject obj = Instantiate(LevelCardPrefab);
       obj.transform.SetParent(transform, false);
 
       LevelCard card = obj.GetComponent<LevelCard>();

@@ -27,8 +27,7 @@ public class NotificationManager : MonoBehaviour
 
   public void ShowNotification(string message, string[] answers, UnityAction<string> callback)
   {
-    GameObject obj;
-    obj = Instantiate(notificationPrefab);
+    GameObject obj = Instantiate(notificationPrefab);
     obj.transform.SetParent(transform, false);
 
     // The view may sit on a child of the prefab root. Fields must be set before ShowNotification,

@@ -28,8 +28,7 @@ public class NotificationView : MonoBehaviour
 
     for (int i = 0; i < answers.Length; ++i)
     {
-      GameObject obj;
-      obj = Instantiate(answerPrefab);
+      GameObject obj = Instantiate(answerPrefab);
       obj.transform.SetParent(answersList, false);
 
       Button answerBtn = obj.GetComponentInChildren<Button>();

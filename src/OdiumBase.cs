@@ -378,7 +378,7 @@ public class OdiumBase: Resettable
     public void Pause()
     {
         // Pausing is allowed only while spawning or playing.
-        if(Game.state != Game.State.Paused && Game.state != Game.State.Waiting && Game.state != Game.State.Dead && Game.state != Game.State.EndGame&& Game.state != Game.State.Restarting & Game.state != Game.State.ScoreScreen)
+        if(Game.state != Game.State.Paused && Game.state != Game.State.Waiting && Game.state != Game.State.Dead && Game.state != Game.State.EndGame && Game.state != Game.State.Restarting && Game.state != Game.State.ScoreScreen)
         {
             // Audio is silenced by setting pitch to 0; the found sources are kept so Resume and
             // RestartGameCo can restore them.
@@ -418,7 +418,7 @@ public class OdiumBase: Resettable
      {
          // Leaving from the pause screen, time is still stopped; the menu runs on scaled time.
          Time.timeScale = 1;
-         AsyncOperation levelLoadOperation = SceneManager.LoadSceneAsync(0);
+         SceneManager.LoadSceneAsync(0);
          
      }
 
@@ -499,8 +499,6 @@ public class OdiumBase: Resettable
         MusicSource.Instance.audioSource.Stop();
         
 
-        float totalTimePlayed = 0;
-
         LevelData levelData = DataProvider.Instance.levelDb.GetLevelData(SceneManager.GetActiveScene().name);
 
         // A perfect run needs all secrets, all coins and a score at or above the threshold, all in
@@ -515,7 +513,6 @@ public class OdiumBase: Resettable
         if (levelSaveData != null)
         { 
             levelSaveData.passes++;
-            totalTimePlayed = DataProvider.Instance.playerDb.saveGame.TotalTimePlayed;
             levelSaveData.timePlayed += Time.time - startTime;
 
             bool[] collectedSecrets = new bool[levelData.numSecrets];
@@ -594,7 +591,7 @@ public class OdiumBase: Resettable
             UnifiedCloud.UnlockAchievement("halloffame");
         }
 
-        if (DataProvider.Instance.playerDb.saveGame.TotalNightmaresPassed == DataProvider.Instance.levelDb.levels.Count<LevelData>( (LevelData x) => { return x.hideNightmare == false; }))
+        if (DataProvider.Instance.playerDb.saveGame.TotalNightmaresPassed == DataProvider.Instance.levelDb.levels.Count(x => x.hideNightmare == false))
         {
             UnifiedCloud.UnlockAchievement("nomorenightmares");
         }

@@ -63,7 +63,7 @@ public class PausedScreen : GameScreenBase
         doingAnim = false;
         canvasGroup.interactable = true;
         canvasGroup.blocksRaycasts = true;
-        var tween = LeanTween.alphaCanvas(canvasGroup, 1, 0.3f).setIgnoreTimeScale(true);
+        LeanTween.alphaCanvas(canvasGroup, 1, 0.3f).setIgnoreTimeScale(true);
         defaultSelecitonButton.Select();
 
         if (!DataProvider.Instance.persistentData.nightmare)
@@ -82,6 +82,6 @@ public class PausedScreen : GameScreenBase
         doingAnim = false;
         canvasGroup.interactable = false;
         canvasGroup.blocksRaycasts = false;
-        var tween = LeanTween.alphaCanvas(canvasGroup, 0, 0.3f).setIgnoreTimeScale(true);
+        LeanTween.alphaCanvas(canvasGroup, 0, 0.3f).setIgnoreTimeScale(true);
     }
 }

@@ -442,7 +442,7 @@ public class SaveLevelData : ICloneable
     /// </summary>
     public object Clone()
     {
-        SaveLevelData newslv = new SaveLevelData()
+        return new SaveLevelData()
         {
             levelName = levelName,
             maxCoinsCollected = maxCoinsCollected,
@@ -453,6 +453,5 @@ public class SaveLevelData : ICloneable
             clickEfficiency = clickEfficiency,
             collectedSecrets = (bool[])collectedSecrets.Clone()
         };
-        return newslv;
     }
 }

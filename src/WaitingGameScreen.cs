@@ -22,7 +22,7 @@ public class WaitingGameScreen : GameScreenBase {
 
     public override void Show() {
         base.Show();
-        LTDescr hh = LeanTween.alphaCanvas(canvasGroup, 1f, 0.3f);
+        LeanTween.alphaCanvas(canvasGroup, 1f, 0.3f);
     }
 
     public void Update() {
