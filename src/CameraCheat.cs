@@ -16,7 +16,7 @@ public class CameraCheat : MonoBehaviour
     // Update is called once per frame
     void Update()
     { 
-        var r = new Rect(0.900f , 0.900f , 0.500f, 0.500f);
+        var r = new Rect(0.9f, 0.9f, 0.5f, 0.5f);
         var mousePos = new Vector2(Input.mousePosition.x/Screen.width,Input.mousePosition.y/Screen.height);
         Debug.Log(mousePos.x+" "+mousePos.y);
         if(Input.GetMouseButtonDown(0))

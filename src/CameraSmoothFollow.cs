@@ -79,7 +79,7 @@ public class CameraSmoothFollow : Resettable
         // speed 20 gives -5.5; speed 30 or more clamps at -8.
         var zOffset = -followTransform.GetComponent<Rigidbody2D>().velocity.magnitude * velocityZoomSensitivity + 4.5f;
 
-        var zOffset2 = Mathf.Clamp(zOffset, -8.0f, -4.5f);
+        var clampedZOffset = Mathf.Clamp(zOffset, -8.0f, -4.5f);
 
         // Sideways camera offset follows rig depth: a z of -9 gives an x of 5.
         relativeCameraPos.x = transform.localPosition.z / -1.8f;
@@ -91,7 +91,7 @@ public class CameraSmoothFollow : Resettable
 
             // zMultiply scales the target depth. At its default of 0 the target depth is 0.
             if (audioEvents == null || !audioEvents.enabled)
-                zCurve = Mathf.Lerp(transform.position.z, zOffset2 * zMultiply, Time.deltaTime * zSmoothness);
+                zCurve = Mathf.Lerp(transform.position.z, clampedZOffset * zMultiply, Time.deltaTime * zSmoothness);
             else
             {
                 zCurve = Mathf.Lerp(zCurve, audioEvents.GetCurrentValue("CameraZoom") * zMultiply, Time.deltaTime * zSmoothness);

@@ -76,7 +76,7 @@ public class CameraSmoothFollowRail : Resettable
 
         var zOffset = -followTransform.GetComponent<Rigidbody2D>().velocity.magnitude * velocityZoomSensitivity + 4.5f;
 
-        var zOffset2 = Mathf.Clamp(zOffset, -8.0f, -4.5f);
+        var clampedZOffset = Mathf.Clamp(zOffset, -8.0f, -4.5f);
 
         relativeCameraPos.x = transform.localPosition.z / -1.8f;
 
@@ -84,7 +84,7 @@ public class CameraSmoothFollowRail : Resettable
         // Runs in every game state. Without music, eases toward the unscaled speed zoom at
         // fixedDeltaTime × zSmoothness per frame, e.g. 0.02 × 10 = 20%.
         if (audioEvents == null || !audioEvents.enabled)
-            zCurve = Mathf.Lerp(transform.position.z, zOffset2, Time.fixedDeltaTime * zSmoothness);
+            zCurve = Mathf.Lerp(transform.position.z, clampedZOffset, Time.fixedDeltaTime * zSmoothness);
         else
         {
             // With music the rate is deltaTime alone, about 1.7% per frame at 60 fps.

@@ -32,10 +32,10 @@ public class CinematicScrollGrid : MonoBehaviour {
 
         for (int i = 0; i < DataProvider.Instance.cinematicsDb.cinematics.Length; i++) {
             GameObject cinematicGo = GameObject.Instantiate(cinematicContainerPrefab);
-            CinematicContainer cinematicAddon = cinematicGo.GetComponent<CinematicContainer>();
-            cinematicAddon.SetCinematic(i);
-            cinematicAddon.cinematicScrollGrid = this;
-            containers.Add(cinematicAddon);
+            CinematicContainer cinematicContainer = cinematicGo.GetComponent<CinematicContainer>();
+            cinematicContainer.SetCinematic(i);
+            cinematicContainer.cinematicScrollGrid = this;
+            containers.Add(cinematicContainer);
             // Passing false keeps the prefab's local layout instead of its world position under
             // the grid.
             cinematicGo.transform.SetParent(cinematicGridTrans, false);

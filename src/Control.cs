@@ -214,8 +214,8 @@ public class Control : Resettable
         if (velocity.magnitude > 0.1f) {
             // Turns the body to face its direction of travel; skipped near standstill, where the
             // direction is undefined.
-            var tr2 = Quaternion.LookRotation(velocity, Vector3.right);
-            rigidbody2d.MoveRotation(-tr2.eulerAngles.x);
+            var lookRotation = Quaternion.LookRotation(velocity, Vector3.right);
+            rigidbody2d.MoveRotation(-lookRotation.eulerAngles.x);
         }
 
     }
@@ -315,8 +315,8 @@ public class Control : Resettable
         // Zero or negative speed leaves the body's velocity and rotation as they were.
         if (hSpeed > 0) {
             velocity = new Vector2(hSpeed, vVelocity + currentSlope);
-            var tr2 = Quaternion.LookRotation(velocity, Vector3.right);
-            rigidbody2d.MoveRotation(-tr2.eulerAngles.x);
+            var lookRotation = Quaternion.LookRotation(velocity, Vector3.right);
+            rigidbody2d.MoveRotation(-lookRotation.eulerAngles.x);
             rigidbody2d.velocity = velocity;
         }
     }

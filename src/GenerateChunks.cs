@@ -13,8 +13,7 @@ public class GenerateChunks : MonoBehaviour
             // Chunks sit chunkSize apart along +x, parented here, and are scaled chunkSize wide
             // and 200 in y and z.
             GameObject go = Instantiate(chunkPrefab, transform.position + Vector3.right * chunkSize * i, Quaternion.identity, transform);
-            // The sum is taken before the string join, so the names run "1" to numChunks.
-            go.name = i+1 + "";
+            go.name = (i + 1).ToString();
             go.transform.localScale = new Vector3(chunkSize, 200, 200);
         }
     }

@@ -52,12 +52,12 @@ public class GridAutoCellSize : MonoBehaviour
                 gridLayoutGroup.cellSize = new Vector2(xCellSize, (useAspectRatio ? xCellSize * aspectRatio : gridLayoutGroup.cellSize.y));
                 break;
             case GridLayoutGroup.Constraint.FixedRowCount:
-                float yCellSIze = (rectTransform.rect.height / gridLayoutGroup.constraintCount);
-                yCellSIze -= ((gridLayoutGroup.constraintCount - 1) * gridLayoutGroup.spacing.y) / gridLayoutGroup.constraintCount;
+                float yCellSize = (rectTransform.rect.height / gridLayoutGroup.constraintCount);
+                yCellSize -= ((gridLayoutGroup.constraintCount - 1) * gridLayoutGroup.spacing.y) / gridLayoutGroup.constraintCount;
 
                 // Here width is height divided by the ratio, so the ratio means height over width
                 // in both cases.
-                gridLayoutGroup.cellSize = new Vector2((useAspectRatio ? yCellSIze / aspectRatio : gridLayoutGroup.cellSize.x), yCellSIze);
+                gridLayoutGroup.cellSize = new Vector2((useAspectRatio ? yCellSize / aspectRatio : gridLayoutGroup.cellSize.x), yCellSize);
                 break;
         }
     }

@@ -106,7 +106,7 @@ public class LevelCard : MonoBehaviour
   {
     // The save entry is looked up by the level's sceneName, so two levels sharing a scene share
     // scores.
-    var levelData = DataProvider.Instance.playerDb.saveGame.GetLevelData(DataProvider.Instance.levelDb.levels[levelIdx].sceneName, true);
+    var levelSaveData = DataProvider.Instance.playerDb.saveGame.GetLevelData(DataProvider.Instance.levelDb.levels[levelIdx].sceneName, true);
 
     level = DataProvider.Instance.levelDb.levels[levelIdx];
 
@@ -130,26 +130,26 @@ public class LevelCard : MonoBehaviour
     scoreIcon.alpha = 0.3f;
     secretsIcon.alpha = 0.3f;
 
-    if (levelData.passes > 0)
+    if (levelSaveData.passes > 0)
     {
-      scoreText.text = levelData.highscore.ToString("0");
-      nightmareScoreText.text = levelData.highscore.ToString("0");
+      scoreText.text = levelSaveData.highscore.ToString("0");
+      nightmareScoreText.text = levelSaveData.highscore.ToString("0");
 
-      coinsTxt.text = levelData.maxCoinsCollected.ToString("0");
-      scoreTxt.text = levelData.highscore.ToString("0");
-      secretsTxt.text = levelData.CollectedSecretsCount.ToString("0");
+      coinsTxt.text = levelSaveData.maxCoinsCollected.ToString("0");
+      scoreTxt.text = levelSaveData.highscore.ToString("0");
+      secretsTxt.text = levelSaveData.CollectedSecretsCount.ToString("0");
 
-      if (levelData.maxCoinsCollected >= level.numCoins)
+      if (levelSaveData.maxCoinsCollected >= level.numCoins)
       {
         coinsIcon.alpha = 1;
       }
 
-      if (levelData.highscore >= level.scoreTreshold)
+      if (levelSaveData.highscore >= level.scoreTreshold)
       {
         scoreIcon.alpha = 1;
       }
 
-      if (levelData.CollectedSecretsCount >= level.numSecrets)
+      if (levelSaveData.CollectedSecretsCount >= level.numSecrets)
       {
         secretsIcon.alpha = 1;
       }

@@ -14,7 +14,7 @@ using UnityEngine.Events;
 /// </summary>
 public class OptionsScreen : MonoBehaviour
 {
-#region Sington
+#region Singleton
     static OptionsScreen _instance;
     public static OptionsScreen Instance
     {

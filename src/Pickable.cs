@@ -17,10 +17,10 @@ public class Pickable : Resettable
 		collider2d = GetComponent<Collider2D>();
 	}
 
-	void OnTriggerEnter2D(Collider2D C)
+	void OnTriggerEnter2D(Collider2D other)
 	{
 		// Only colliders on the Player layer pick up, and only while not already picked.
-		if (C.gameObject.layer == LayerMask.NameToLayer("Player") && !IsPickedUp)
+		if (other.gameObject.layer == LayerMask.NameToLayer("Player") && !IsPickedUp)
 		{
 			PickedUp();
 

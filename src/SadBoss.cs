@@ -55,8 +55,8 @@ public class SadBoss : Resettable
     /// </summary>
     void Update()
     {
-        var n = transform.position;
-        n.x = OdiumBase.Instance.transform.position.x;
-        transform.position = n;
+        var position = transform.position;
+        position.x = OdiumBase.Instance.transform.position.x;
+        transform.position = position;
     }
 }

@@ -220,7 +220,7 @@ public class SaveGame
         var slv = levelSaveData.SingleOrDefault(x => x.levelName == sceneName + (applyNightmare && DataProvider.Instance.persistentData.nightmare ? "_nm" : string.Empty));
 
         // The scene must be in the level database; its secret count sizes the secrets array.
-        var ldb = DataProvider.Instance.levelDb.GetLevelData(sceneName);
+        var levelData = DataProvider.Instance.levelDb.GetLevelData(sceneName);
         if (slv == null)
         {
             slv = new SaveLevelData()
@@ -234,7 +234,7 @@ public class SaveGame
                 clickEfficiency = 0
             };
 
-            slv.collectedSecrets = new bool[ldb.numSecrets];
+            slv.collectedSecrets = new bool[levelData.numSecrets];
 
 
             levelSaveData.Add(slv);
@@ -244,11 +244,11 @@ public class SaveGame
             // Grows the flags when the database now lists more secrets, keeping the old ones: 3
             // saved flags and 5 secrets give 5 flags with the first 3 copied. The array is never
             // shrunk.
-            if (slv.collectedSecrets.Length < ldb.numSecrets)
+            if (slv.collectedSecrets.Length < levelData.numSecrets)
             {
-                bool[] newarr = new bool[ldb.numSecrets];
-                slv.collectedSecrets.CopyTo(newarr, 0);
-                slv.collectedSecrets = newarr;
+                bool[] grownSecrets = new bool[levelData.numSecrets];
+                slv.collectedSecrets.CopyTo(grownSecrets, 0);
+                slv.collectedSecrets = grownSecrets;
             }
         }
 
@@ -280,12 +280,12 @@ public class SaveGame
     {
         var slv = GetLevelData(sceneName, false);
 
-        var ldb = DataProvider.Instance.levelDb.GetLevelData(sceneName);
+        var levelData = DataProvider.Instance.levelDb.GetLevelData(sceneName);
 
-        if (!ldb.hideNightmare)
+        if (!levelData.hideNightmare)
         {
-            if (slv.maxCoinsCollected == ldb.numCoins && slv.highscore >= ldb.scoreTreshold &&
-                slv.CollectedSecretsCount >= ldb.numSecrets)
+            if (slv.maxCoinsCollected == levelData.numCoins && slv.highscore >= levelData.scoreTreshold &&
+                slv.CollectedSecretsCount >= levelData.numSecrets)
             {
                 return true;
             }

@@ -13,12 +13,12 @@ public class Serialization
 	public static T LoadData<T>(string file)
 	{
 		T resp = default(T);
-		FileStream streamring = null;
+		FileStream stream = null;
 
 		try {
 			BinaryFormatter formatter = new BinaryFormatter();
-			streamring = new FileStream(file, FileMode.Open);
-			resp = (T)formatter.Deserialize(streamring);
+			stream = new FileStream(file, FileMode.Open);
+			resp = (T)formatter.Deserialize(stream);
 			}
 		catch (Exception ex) 
 		{
@@ -26,9 +26,9 @@ public class Serialization
 		}
 		finally
 		{
-			if (streamring != null)
+			if (stream != null)
 			{
-				streamring.Close();
+				stream.Close();
 			}
 		}
 
@@ -37,20 +37,20 @@ public class Serialization
 
 	public static void SaveData<T>(string file, T dataObject)
 	{
-		FileStream streamring = null;
+		FileStream stream = null;
 		try {
-			streamring = new FileStream(file, FileMode.Create);
+			stream = new FileStream(file, FileMode.Create);
 			BinaryFormatter formatter = new BinaryFormatter();
-			formatter.Serialize(streamring, dataObject);
+			formatter.Serialize(stream, dataObject);
 			}
 		catch (Exception ex) {
             Debug.LogException(ex);
 			}
 		finally
 		{
-			if (streamring != null)
+			if (stream != null)
 			{
-				streamring.Close();
+				stream.Close();
 			}
 		}
 	}

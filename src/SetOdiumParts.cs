@@ -74,8 +74,8 @@ public class SetOdiumParts : MonoBehaviour {
         yield return null;
         animators = GetComponentsInChildren<Animator>().ToList();
         for (int i = 0; i < animators.Count; i++) {
-            int v = animators[i].parameters.Count(anim => anim.name.Equals("isSteering"));
-            if (v == 0) {
+            int steeringParameters = animators[i].parameters.Count(parameter => parameter.name.Equals("isSteering"));
+            if (steeringParameters == 0) {
                 animators.RemoveAt(i);
                 // The index is stepped back after removal so the next item is not skipped.
                 i--;

@@ -139,8 +139,8 @@ public class SwipableLayoutGroup : MonoBehaviour
 
         if (navigating)
         {
-            var tmp = (transform.GetChild(navigatingTargetIdx) as RectTransform).anchoredPosition;
-            targetMove = p - new Vector2(Mathf.Abs(tmp.x), Mathf.Abs(tmp.y));            
+            var targetPos = (transform.GetChild(navigatingTargetIdx) as RectTransform).anchoredPosition;
+            targetMove = p - new Vector2(Mathf.Abs(targetPos.x), Mathf.Abs(targetPos.y));            
         }
 
         for (int i = 0; i < items.Length; i++)
@@ -200,7 +200,7 @@ public class SwipableLayoutGroup : MonoBehaviour
                 itemChangedEvent.Invoke(newChosenItem);
         }
 
-        var velocity2 = Mathf.Abs(scrollRect.velocity.magnitude);
+        var scrollSpeed = Mathf.Abs(scrollRect.velocity.magnitude);
         // Dragging cancels both snapping and navigation; when released and slow enough, snapping
         // starts toward the nearest item.
         if (dragValue.dragging)
@@ -210,7 +210,7 @@ public class SwipableLayoutGroup : MonoBehaviour
         }
         else if (!navigating)
         {            
-            if (velocity2 < snapTreshold)
+            if (scrollSpeed < snapTreshold)
             {
                 snapping = true;
                 EventSystem.current.SetSelectedGameObject(chosenItem.gameObject);

@@ -42,15 +42,15 @@ public class UnifiedCloud {
 			yield break;
 		var steamLeaderboard = SteamProvider.Instance.Client.GetLeaderboard(leaderboard, Client.LeaderboardSortMethod.Descending, Client.LeaderboardDisplayType.Numeric);
 		
-		int totalTime = 0;
+		int polls = 0;
 		// Polls up to 100 times at 0.1 s, about 10 seconds, pumping the client until the board
 		// becomes valid.
-		while (!steamLeaderboard.IsValid && totalTime < 100)
+		while (!steamLeaderboard.IsValid && polls < 100)
 		{
 			SteamProvider.Instance.Client.Update();
 			yield return new WaitForSeconds(0.1f);
 
-			totalTime ++;
+			polls ++;
 		}
 
 		if (steamLeaderboard.IsValid)

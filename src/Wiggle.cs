@@ -10,8 +10,8 @@ public class Wiggle : MonoBehaviour
     Transform t;
 
 	void Start () {
-        var rends = GetComponents<Renderer>();
-        if (rends.Length > 0)
+        var renderers = GetComponents<Renderer>();
+        if (renderers.Length > 0)
         {
             enabled = false;
         }
@@ -27,16 +27,16 @@ public class Wiggle : MonoBehaviour
 	}
 	
 	void Update () {
-        Vector3 val = movementSpeeds * Time.time;
-        Vector3 f = new Vector3(Mathf.Sin(val.x), Mathf.Sin(val.y), Mathf.Sin(val.z));
-        f.Scale(intensity);
+        Vector3 phase = movementSpeeds * Time.time;
+        Vector3 offset = new Vector3(Mathf.Sin(phase.x), Mathf.Sin(phase.y), Mathf.Sin(phase.z));
+        offset.Scale(intensity);
         if (ui)
         {
-            ((RectTransform)t).anchoredPosition = startingPosition + f;
+            ((RectTransform)t).anchoredPosition = startingPosition + offset;
         }
         else
         {
-            t.localPosition = (startingPosition + f);
+            t.localPosition = (startingPosition + offset);
         }
 	}
 
